@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using UnityEngine.UI;
-using Prime31;
 
 /// <summary>
 /// Level HUD controller: routes the on-screen buttons to the player, drives the health bars and
@@ -80,7 +79,7 @@ public class EventHandler : MonoBehaviour {
 			SingeltonBase<SoundManager>.Instance.MuteSound();
 		}
 		if(UserPrefs.isMusic){
-			SingeltonBase<SoundManager>.Instance.UnMuteSound();
+			SingeltonBase<SoundManager>.Instance.UnMuteMusic();
 		}else{
 			SingeltonBase<SoundManager>.Instance.MuteMusic();
 		}
@@ -368,6 +367,7 @@ public class EventHandler : MonoBehaviour {
 	
 	public void hideEnemyHealthBar(){
 		Variables.isEnemyHealthBarShowing = false;
+		enemyHealthPanel.alpha = 0;
 	}
 	
 	public void setEnemyHealth(int currentHealth, int totalHealth){
@@ -454,7 +454,7 @@ public class EventHandler : MonoBehaviour {
 	}
 
     private void DisbaleKillIt() {
-        FindObjectOfType<NPCDetector>().KillIt=false;
+        FindObjectOfType<NPCDetectorCougarEdition>().KillIt=false;
     }
 
 	public void OnAttackUp(){	//fired on button up
@@ -484,7 +484,7 @@ public class EventHandler : MonoBehaviour {
 		
 		UserPrefs.currentCameraControl=cameraControl;
 		SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND);
-		Camera.main.GetComponent<SmoothFollow>().SetCameraAngle();
+		Camera.main.GetComponent<UnityStandardAssets.Utility.SmoothFollowNew>().SetCameraAngle();
 	}
 
 	void ShowAd(){

@@ -36,7 +36,7 @@ public class HatsToggleController : MonoBehaviour {
 		
 			UserPrefs.catData [i].currHat = currHat;
 			cats [i].GetComponent<CuteCatOutfitController> ().hideHat (preHat);
-			cats [i].GetComponent<CuteCatOutfitController> ().showHat (currHat);
+			cats [i].GetComponent<CuteCatOutfitController> ().showHat (i);
 		}
 		handler.UpdateBuyLabels ();
 		if (!Variables.isHatOn) {

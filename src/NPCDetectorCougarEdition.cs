@@ -93,9 +93,9 @@ public class NPCDetectorCougarEdition : MonoBehaviour
     public void AttackTarget(Constants.AttackType attackType)
     {
         int hitRange = 0;
-        // HIT and KILL use a 3-unit sphere and STOMP a 15-unit one, both centred one unit ahead of
-        // this transform, so a stomp reaches much further than a bite or swipe.
-        if (attackType.Equals(Constants.AttackType.HIT) || attackType.Equals(Constants.AttackType.KILL))
+        // HIT, KILL and Grab use a 3-unit sphere and STOMP a 15-unit one, both centred one unit ahead
+        // of this transform, so a stomp reaches much further than a bite, swipe or grab.
+        if (attackType.Equals(Constants.AttackType.HIT) || attackType.Equals(Constants.AttackType.KILL) || attackType.Equals(Constants.AttackType.Grab))
         {
             hitRange = 3;
         }
@@ -107,6 +107,19 @@ public class NPCDetectorCougarEdition : MonoBehaviour
         Collider[] cols = Physics.OverlapSphere(transform.position + transform.forward, hitRange);
         for (int i = 0; i < cols.Length; i++)
         {
+            // A grab holds the first solid Human, Enemy or TrafficCar in range at the jaw and stops.
+            if (attackType.Equals(Constants.AttackType.Grab))
+            {
+                if (!cols[i].isTrigger && (cols[i].CompareTag("Human") || cols[i].CompareTag("Enemy") || cols[i].CompareTag("TrafficCar")))
+                {
+                    GrabedObject = cols[i].gameObject;
+                    GetTarget(cols[i]);
+                    StartCoroutine(DisapperEnemyOrAniaml(cols[i]));
+                    return;
+                }
+                continue;
+            }
+
             // A boss needs a HealthController and a non-trigger collider; each call takes one
             // ReduceHealth from every such boss in the sphere.
             if (cols[i].CompareTag("Boss") && !cols[i].isTrigger && cols[i].GetComponent<HealthController>())

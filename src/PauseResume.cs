@@ -181,10 +181,12 @@ public class PauseResume : MonoBehaviour
 
 		if (GrabTutorialCallout)
         {
+			ShowGameObject(GrabTutorialCallout);
         }
 
 		if (Camera.main.GetComponent<Radar>())
         {
+			Camera.main.GetComponent<Radar>().enabled = true;
         }
 
 		Variables.isPaused = false;

@@ -27,7 +27,7 @@ public class Player : MonoBehaviour
 
 
     PlayerController control;
-    NPCDetector Dectect;
+    NPCDetectorCougarEdition Dectect;
     PointsManager pointsManager;
 
     GameObject manager;
@@ -86,7 +86,7 @@ public class Player : MonoBehaviour
 
     public void InitializeComponents()
     {
-        Dectect = FindObjectOfType <NPCDetector>();
+        Dectect = FindObjectOfType <NPCDetectorCougarEdition>();
         control = FindObjectOfType<PlayerController>();
         playerObject = gameObject;
         playerTransform = transform;
@@ -285,14 +285,15 @@ public class Player : MonoBehaviour
     {
         if (!playerHealth.getDeathStatus())
         {
+            Dectect.KillIt = true;
+            anim.SetBool("isAttack", true);
         }
     }
 
     public void GetHit(int damage, int hitTrigger)
     {
-     
-
-        
+        playerHealth.reduceHealth(damage);
+        HitAnimation();
     }
 
     public void HitAnimation()
