@@ -1,0 +1,23 @@
+using UnityEngine;
+
+/// <summary>
+/// On the hero-select canvas: shows the unlock button that fits the picked hero.
+/// </summary>
+public class BuyPopUpController : MonoBehaviour {
+
+	public GameObject videoButton, coinsButton;
+
+	/// <summary>
+	/// Hero 1 unlocks by video and the others by coins, as PlayerBuyController's buy panel says; an
+	/// unlocked hero gets neither button.
+	/// </summary>
+	public void SetButtons(int playerNum)
+	{
+		bool isLocked = UserPrefs.playerUnlockArray != null && playerNum >= 0 && playerNum < UserPrefs.playerUnlockArray.Length
+			&& !UserPrefs.playerUnlockArray[playerNum];
+		if (videoButton)
+			videoButton.SetActive(isLocked && playerNum == 1);
+		if (coinsButton)
+			coinsButton.SetActive(isLocked && playerNum != 1);
+	}
+}

@@ -1,0 +1,33 @@
+// Stand-in for the Unity engine: Behaviour, a component that can be switched on and off (a script's OnEnable/OnDisable follow).
+using System;
+
+namespace UnityEngine
+{
+	public class Behaviour : Component
+	{
+		internal bool m_Enabled = true;
+
+		public bool enabled
+		{
+			get { return m_Enabled; }
+			set
+			{
+				if (m_Enabled == value)
+					return;
+				m_Enabled = value;
+				if (this is MonoBehaviour mb)
+					Engine.RefreshBehaviour(mb);
+				else
+					EngineEnabledChanged();
+			}
+		}
+
+		// Hook for engine components (not scripts): called after enabled changes.
+		internal virtual void EngineEnabledChanged() { }
+
+		public bool isActiveAndEnabled
+		{
+			get { return m_Enabled && m_GameObject != null && !m_Destroyed && m_GameObject.activeInHierarchy; }
+		}
+	}
+}

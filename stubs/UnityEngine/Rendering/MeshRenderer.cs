@@ -1,0 +1,8 @@
+// Stand-in for the Unity engine: MeshRenderer (see Renderer).
+namespace UnityEngine
+{
+	public class MeshRenderer : Renderer
+	{
+		public MeshRenderer() { }
+	}
+}
