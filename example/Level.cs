@@ -47,8 +47,10 @@ public static partial class GameHost
 		Add<EasyMobileJoystick>(joystick);
 		Add<JoyStickInsantiate>(joystick);
 
-		Hud(hero, heroID, joystick);
-		Manager();
+		// Manager (tag Manager): PauseResume with its HUD fields, PointsManager, LevelConfigurationManager.
+		GameObject manager = Obj("Manager", tag: "Manager");
+		Hud(hero, heroID, joystick, Add<PauseResume>(manager));
+		Spawns(manager);
 		Props();
 	}
 
@@ -79,7 +81,7 @@ public static partial class GameHost
 		attack.dust_effect_right = Effect("DustRight", hero, 0.5f, 0f, 0f);
 		Add<PlayerCollisionController>(hero);
 		// Three alien bullets; the fourth fails the level (HealthController).
-		Set(Add<HealthController>(hero), "health", 3f);
+		Add<HealthController>(hero).health = 3f;
 		Effect("ElectricBallHitEffect", hero, 0f, 1f, 0f);
 		Effect("FireBallAfterEffect", hero, 0f, 1f, 0f);
 
@@ -94,16 +96,13 @@ public static partial class GameHost
 	}
 
 	// The HUD: EventHandler with all its fields, the buttons, bars, callouts and the mission panel.
-	static void Hud(GameObject hero, int heroID, GameObject joystick)
+	static void Hud(GameObject hero, int heroID, GameObject joystick, PauseResume pause)
 	{
 		GameObject hud = Obj("Hud", tag: "Hud");
 		Add<Canvas>(hud);
 		Add<CanvasGroup>(hud).alpha = 1f;
 		EventHandler events = Add<EventHandler>(hud);
 		Add<HideHud>(hud);
-		// PauseResume is on the Manager, made here so the buttons can call it.
-		GameObject manager = Obj("Manager", tag: "Manager");
-		PauseResume pause = Add<PauseResume>(manager);
 
 		events.LoadingImage = Img("LoadingImage", hud).gameObject;
 		GameObject preyLabel = Txt("lbl_PreyCount", hud, "Prey").gameObject;
@@ -113,10 +112,13 @@ public static partial class GameHost
 		events.playerHealthPanel = Add<CanvasGroup>(healthBar);
 		events.playerHealthBar = Img("bar_PlayerHealthFill", healthBar);
 		events.playerHealthBar.fillAmount = 1f;
+		// The enemy and human panels stay hidden until EventHandler decides on them.
 		events.enemyHealthPanel = Add<CanvasGroup>(Obj("EnemyHealthPanel", hud));
+		events.enemyHealthPanel.alpha = 0f;
 		events.enemyHealthBar = Img("bar_EnemyHealthFill", events.enemyHealthPanel.gameObject);
 		events.enemyHealthBar.fillAmount = 1f;
 		events.humanHealthPanel = Add<CanvasGroup>(Obj("HumanHealthPanel", hud));
+		events.humanHealthPanel.alpha = 0f;
 		events.humanHealthBar = Img("bar_HumanHealthFill", events.humanHealthPanel.gameObject);
 		events.humanHealthBar.fillAmount = 1f;
 		events.bloodyScreen = Img("BloodyScreen", hud);
@@ -157,14 +159,15 @@ public static partial class GameHost
 		Txt("JoystickPopupText", joystickPopup, "Drag to move", false);
 		GameObject grabCallout = Img("GrabTutorial", hud).gameObject;
 		events.GrabCallOut = grabCallout;
-		GameObject attackCallout = Obj("AttackTutorial", hud);
-		Img("AttackNowImage", attackCallout, false);
-		Txt("AttackNowText", attackCallout, "Attack now!", false);
-		Img("StompAttackImage", attackCallout, false);
-		Txt("StompAttackText", attackCallout, "Stomp!", false);
-		GameObject radarCallout = Obj("RadarTutorial", hud);
-		Img("RadarImage", radarCallout, false);
-		Txt("RadarText", radarCallout, "Find them on the radar", false);
+		// The hints found by name stay active (GameObject.Find); pausing hides the callouts beside them.
+		Img("AttackNowImage", hud, false);
+		Txt("AttackNowText", hud, "Attack now!", false);
+		Img("StompAttackImage", hud, false);
+		Txt("StompAttackText", hud, "Stomp!", false);
+		Img("RadarImage", hud, false);
+		Txt("RadarText", hud, "Find them on the radar", false);
+		GameObject attackCallout = Img("AttackTutorial", hud, false).gameObject;
+		GameObject radarCallout = Img("RadarTutorial", hud, false).gameObject;
 		GameObject jumpCallout = Img("JumpTutorial", hud, false).gameObject;
 
 		// The mission text types itself out; a tap skips it.
@@ -192,16 +195,14 @@ public static partial class GameHost
 		Set(pause, "GrabTutorialCallout", grabCallout);
 	}
 
-	// The Manager (made with the Hud): PointsManager, and LevelConfigurationManager with every
-	// prefab and 24 spawn points in each list.
-	static void Manager()
+	// PointsManager, and LevelConfigurationManager with every prefab and 24 spawn points in each list.
+	static void Spawns(GameObject manager)
 	{
-		GameObject manager = GameObject.FindWithTag("Manager");
 		Add<PointsManager>(manager);
 		LevelConfigurationManager config = Add<LevelConfigurationManager>(manager);
-		foreach (string alien in new[] { "Alien_Wander", "Alien_Smilzo", "Alien_Ciccio", "Alien_Dog", "Alien_Chase", "Alien_ChaseMam", "Alien_ChaseCiccio", "Alien_Mamalien",
+		foreach (string prefab in new[] { "Alien_Wander", "Alien_Smilzo", "Alien_Ciccio", "Alien_Dog", "Alien_Chase", "Alien_ChaseMam", "Alien_ChaseCiccio", "Alien_Mamalien",
 			"Boss_Ciccio", "Boss_Smilzo", "Boss_Dog", "Boss_Mamalien" })
-			Set(config, alien, prefabs[alien]);
+			Set(config, prefab, prefabs[prefab]);
 		config.Human_Standing = prefabs["Male"];
 		config.Human_Running = prefabs["Female"];
 
@@ -233,11 +234,12 @@ public static partial class GameHost
 		// Wakes the aliens of the far rows, level 0's among them.
 		WakeTrigger(props, 0f, 1.5f, 50f, V(30f, 5f, 24f));
 
+		// Water and Land lie level with the Road; the jet ski's rider sits low enough to touch them.
 		GameObject water = Obj("Water", props, 0f, -0.5f, 70f, "Water");
-		Box(water, V(0f, 0f, 0f), V(16f, 1.2f, 8f));
+		Box(water, V(0f, 0f, 0f), V(16f, 1f, 8f));
 		water.isStatic = true;
 		GameObject land = Obj("Land", props, 0f, -0.5f, 80f, "Land");
-		Box(land, V(0f, 0f, 0f), V(16f, 1.4f, 6f));
+		Box(land, V(0f, 0f, 0f), V(16f, 1f, 6f));
 		land.isStatic = true;
 		Animal(props, 0f, 0f, 64f);
 		JetSki(props, 0f, 0f, 70f);

@@ -41,7 +41,7 @@ public static partial class GameHost
 			// One that a stomp shatters: ShatterScatterScript with pieces that have Rigidbodies.
 			GameObject crystal = Alien("Alien_Crystal", false);
 			Add<MeshRenderer>(crystal);
-			Set(Add<ShatterScatterScript>(crystal), "force", 5f);
+			Add<ShatterScatterScript>(crystal).force = 5f;
 			for (int i = 1; i <= 3; i++)
 			{
 				GameObject piece = Obj("Shard" + i, crystal, i - 2f, 1f, 0f);
@@ -49,8 +49,10 @@ public static partial class GameHost
 				Add<MeshRenderer>(piece);
 			}
 			// Soldiers, for `spawn`: the grab and the kill reach their ShooterController.
-			Set(Add<ShooterController>(Alien("ArmyMan", false)), "gun", Gun(prefabs["ArmyMan"]));
-			Set(Add<BazookaManController>(Alien("BazookaSoldier", false)), "gun", Gun(prefabs["BazookaSoldier"]));
+			GameObject armyMan = Alien("ArmyMan", false);
+			Add<ShooterController>(armyMan).gun = Gun(armyMan);
+			GameObject bazooka = Alien("BazookaSoldier", false);
+			Add<BazookaManController>(bazooka).gun = Gun(bazooka);
 
 			// Humans: the names NPCDetectorCougarEdition's grab looks for.
 			Human("Male");
@@ -61,7 +63,7 @@ public static partial class GameHost
 			{
 				GameObject boss = Obj(name, tag: "Boss");
 				Npc(boss, V(0f, 2f, 0f), V(2f, 4f, 2f));
-				Set(Add<HealthController>(boss), "health", 10f);
+				Add<HealthController>(boss).health = 10f;
 				Register(boss);
 			}
 
@@ -72,7 +74,7 @@ public static partial class GameHost
 			Add<ParticleSystem>(fireBall);
 			Body(fireBall, false, false);
 			Box(fireBall, V(0f, 0f, 0f), V(0.5f, 0.5f, 0.5f));
-			Set(Add<Bullet_Player>(fireBall), "speed", 20f);
+			Add<Bullet_Player>(fireBall).speed = 20f;
 			Register(fireBall);
 			GameObject explosion = Register(Add<ParticleSystem>(Obj("RocketExplosion")).gameObject);
 			Timed(explosion, 2f);
@@ -100,7 +102,7 @@ public static partial class GameHost
 			Register(EffectAsset("Crack"), "Effects/Crack");
 			Register(Obj("Single Joystick", tag: "Single Joystick"), "Single Joystick");
 			GameObject referrer = Obj("Referrer", tag: "Referrer");
-			Set(Add<ReferenceScript>(referrer), "sprites", new[] { NewSprite("ride-on-whale-up"), NewSprite("ride-on-whale-p") });
+			Add<ReferenceScript>(referrer).sprites = new[] { NewSprite("ride-on-whale-up"), NewSprite("ride-on-whale-p") };
 			Register(referrer, "Referrer");
 			Register(Obj("QuestPickPanel"), "uGUIMenus/QuestPickPanel");
 			Register(QuestComplete(), "uGUIMenus/QuestComplete");
@@ -148,7 +150,7 @@ public static partial class GameHost
 	{
 		GameObject human = Obj(name, tag: "Human");
 		Npc(human, V(0f, 0.9f, 0f), V(0.6f, 1.8f, 0.6f));
-		Set(Add<HealthController>(human), "health", 1f);
+		Add<HealthController>(human).health = 1f;
 		Ragdoll(human);
 		return Register(human);
 	}
@@ -183,7 +185,7 @@ public static partial class GameHost
 	// Objects that remove themselves (destroyAfter).
 	static GameObject Timed(GameObject go, float seconds)
 	{
-		Set(Add<destroyAfter>(go), "secondsToDestroy", seconds);
+		Add<destroyAfter>(go).secondsToDestroy = seconds;
 		return go;
 	}
 
@@ -240,7 +242,7 @@ public static partial class GameHost
 		GameObject hydrant = Prop("Hydrant", "Hydrant", parent, x, y, z, V(0.6f, 1f, 0.6f));
 		GameObject water = Effect("WaterEffect", hydrant, 0f, 1f, 0f).gameObject;
 		water.SetActive(false);
-		Set(Add<HydrantWaterController>(hydrant), "waterEffect", water);
+		Add<HydrantWaterController>(hydrant).waterEffect = water;
 		return hydrant;
 	}
 
@@ -284,16 +286,16 @@ public static partial class GameHost
 		Body(ski, true);
 		Add<Animator>(ski);
 		Jet_Ski_Move move = Add<Jet_Ski_Move>(ski);
-		GameObject rider = Obj("JetSkiRider", ski, 0f, 0f, -0.3f);
+		GameObject rider = Obj("JetSkiRider", ski, 0f, -0.2f, -0.3f);
 		Animator riderAnim = Add<Animator>(rider);
 		Body(rider, false, false);
 		Box(rider, V(0f, 0.8f, 0f), V(0.5f, 1.6f, 0.5f)).enabled = false;
-		Set(Add<JetSkyCharacter>(rider), "Anim", riderAnim);
+		Add<JetSkyCharacter>(rider).Anim = riderAnim;
 		Add<StartSwimming>(rider).enabled = false;
 		GameObject riderAI = Obj("RiderAI", rider, active: false);
 		Add<BehaviorDesigner.Runtime.BehaviorTree>(riderAI);
-		Set(move, "CharacterChild", rider);
-		Set(move, "CharacterAI", riderAI);
+		move.CharacterChild = rider;
+		move.CharacterAI = riderAI;
 		return ski;
 	}
 

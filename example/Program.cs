@@ -10,6 +10,8 @@ public static class Program
 		GameHost.Setup();
 		UserPrefs.Load();
 		EngineHost.LoadScene("Intro");
+		// The intro's first frame ends with the Plugins scene it loads.
+		EngineHost.Frame();
 		Console.WriteLine(GameHost.Status());
 
 		string line;

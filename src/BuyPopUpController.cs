@@ -13,11 +13,8 @@ public class BuyPopUpController : MonoBehaviour {
 	/// </summary>
 	public void SetButtons(int playerNum)
 	{
-		bool isLocked = UserPrefs.playerUnlockArray != null && playerNum >= 0 && playerNum < UserPrefs.playerUnlockArray.Length
-			&& !UserPrefs.playerUnlockArray[playerNum];
-		if (videoButton)
-			videoButton.SetActive(isLocked && playerNum == 1);
-		if (coinsButton)
-			coinsButton.SetActive(isLocked && playerNum != 1);
+		bool isLocked = !UserPrefs.playerUnlockArray[playerNum];
+		videoButton.SetActive(isLocked && playerNum == 1);
+		coinsButton.SetActive(isLocked && playerNum != 1);
 	}
 }

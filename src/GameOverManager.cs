@@ -22,14 +22,9 @@ public class GameOverManager : MonoBehaviour {
 
 		if (!UserPrefs.isRatesUS && !Variables.neverRateUs)
 		{
-			Object rateUsPrompt = Resources.Load("RateUs");
-			if (rateUsPrompt != null)
-			{
-				Instantiate(rateUsPrompt);
-				return;
-			}
+			Instantiate(Resources.Load("RateUs"));
+			return;
 		}
-		// Also reached when the prompt is missing, so the level still completes.
 		SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.LEVELCOMPLETIONSOUND, GameManager.GameState.LEVELCOMPLETE);
 	}
 

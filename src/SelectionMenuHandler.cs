@@ -16,9 +16,7 @@ public class SelectionMenuHandler : MonoBehaviour {
 	/// </summary>
 	public void updateRope()
 	{
-		Cat cat = currentCat();
-		if (cat == null)
-			return;
+		Cat cat = UserPrefs.catData[UserPrefs.playerID];
 		setRow(hatToggles, cat.currHat);
 		setRow(glassesToggles, cat.currGlasses);
 		setRow(hairToggles, cat.currShoes);
@@ -29,38 +27,20 @@ public class SelectionMenuHandler : MonoBehaviour {
 	/// </summary>
 	public void UpdateBuyLabels()
 	{
-		Cat cat = currentCat();
-		if (cat == null)
-			return;
+		Cat cat = UserPrefs.catData[UserPrefs.playerID];
 		setBuyLabel(hatBuyLabel, cat.currHat, cat.unlockedHats);
 		setBuyLabel(glassesBuyLabel, cat.currGlasses, cat.unlockedGlasses);
 		setBuyLabel(hairBuyLabel, cat.currShoes, cat.unlockedShoes);
 	}
 
-	// The cat of the chosen hero, as the toggle controllers use it.
-	Cat currentCat()
-	{
-		if (UserPrefs.catData == null || UserPrefs.playerID < 0 || UserPrefs.playerID >= UserPrefs.catData.Count)
-			return null;
-		return UserPrefs.catData[UserPrefs.playerID];
-	}
-
 	void setRow(Toggle[] toggles, int chosen)
 	{
-		if (toggles == null)
-			return;
 		for (int i = 0; i < toggles.Length; i++)
-		{
-			if (toggles[i])
-				toggles[i].isOn = i == chosen;
-		}
+			toggles[i].isOn = i == chosen;
 	}
 
 	void setBuyLabel(GameObject label, int chosen, bool[] unlocked)
 	{
-		if (!label)
-			return;
-		bool isUnlocked = unlocked != null && chosen < unlocked.Length && unlocked[chosen];
-		label.SetActive(chosen > -1 && !isUnlocked);
+		label.SetActive(chosen > -1 && !unlocked[chosen]);
 	}
 }

@@ -29,24 +29,22 @@ public class SoundManager : MonoBehaviour {
 
 	public void playPlayerSound(int index)
 	{
-		AudioClip clip = getClip(playerSounds, index);
-		if (clip != null)
-			runSoundSource.PlayOneShot(clip);
+		runSoundSource.PlayOneShot(playerSounds[index]);
 	}
 
 	public void playOtherSound(int index)
 	{
-		playEffect(getClip(otherSounds, index));
+		effectsSource.PlayOneShot(otherSounds[index]);
 	}
 
 	public void playNPCSound(int index)
 	{
-		playEffect(getClip(npcSounds, index));
+		effectsSource.PlayOneShot(npcSounds[index]);
 	}
 
 	public void playStateSound(GameManager.SoundState state)
 	{
-		playEffect(getClip(stateSounds, (int)state));
+		effectsSource.PlayOneShot(stateSounds[(int)state]);
 	}
 
 	/// <summary>
@@ -54,10 +52,7 @@ public class SoundManager : MonoBehaviour {
 	/// </summary>
 	public void setGameLevelSounds(GameManager.SoundState state)
 	{
-		AudioClip clip = getClip(stateSounds, (int)state);
-		if (clip == null)
-			return;
-		BackgroundSoundSource.clip = clip;
+		BackgroundSoundSource.clip = stateSounds[(int)state];
 		BackgroundSoundSource.loop = true;
 		BackgroundSoundSource.Play();
 	}
@@ -67,8 +62,7 @@ public class SoundManager : MonoBehaviour {
 	/// </summary>
 	public void stopRunSound()
 	{
-		if (runSoundSource.isPlaying)
-			runSoundSource.Stop();
+		runSoundSource.Stop();
 	}
 
 	public void MuteSound()
@@ -91,19 +85,5 @@ public class SoundManager : MonoBehaviour {
 	public void UnMuteMusic()
 	{
 		BackgroundSoundSource.mute = false;
-	}
-
-	void playEffect(AudioClip clip)
-	{
-		if (clip != null)
-			effectsSource.PlayOneShot(clip);
-	}
-
-	// A missing array, index or clip gives null, so nothing plays.
-	AudioClip getClip(AudioClip[] clips, int index)
-	{
-		if (clips == null || index < 0 || index >= clips.Length)
-			return null;
-		return clips[index];
 	}
 }

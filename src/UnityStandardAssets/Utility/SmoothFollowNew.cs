@@ -18,10 +18,7 @@ namespace UnityStandardAssets.Utility
 		{
 			if (target == null)
 			{
-				GameObject hero = GameObject.FindWithTag("Player");
-				if (hero == null)
-					return;
-				target = hero.transform;
+				target = GameObject.FindWithTag("Player").transform;
 			}
 
 			// RotationY 0 is straight behind the target and 180 in front of it.
@@ -31,14 +28,11 @@ namespace UnityStandardAssets.Utility
 		}
 
 		/// <summary>
-		/// Applies the saved camera setting; a value outside 1 to 8 counts as 1.
+		/// Applies the saved camera setting, 1 to 8.
 		/// </summary>
 		public void SetCameraAngle()
 		{
-			int setting = UserPrefs.currentCameraControl;
-			if (setting < 1 || setting > cameraHeights.Length)
-				setting = 1;
-			height = cameraHeights[setting - 1];
+			height = cameraHeights[UserPrefs.currentCameraControl - 1];
 		}
 	}
 }
