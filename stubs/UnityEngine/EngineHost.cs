@@ -88,7 +88,6 @@ namespace UnityEngine
 			Engine.ResetAll();
 			Time.ResetState();
 			Input.ResetState();
-			Screen.ResetState();
 			PlayerPrefs.ResetState();
 			Random.ResetState();
 			Physics.ResetAll();

@@ -1,11 +1,8 @@
-// Stand-in for the Unity engine: AvatarIKGoal, the limbs Animator's IK setters aim.
+// Stand-in for the Unity engine: AvatarIKGoal, the limbs Animator's IK setters aim (the scripts aim the right hand).
 namespace UnityEngine
 {
 	public enum AvatarIKGoal
 	{
-		LeftFoot = 0,
-		RightFoot = 1,
-		LeftHand = 2,
 		RightHand = 3
 	}
 }

@@ -1,6 +1,4 @@
 // Stand-in for the Unity engine: Behaviour, a component that can be switched on and off (a script's OnEnable/OnDisable follow).
-using System;
-
 namespace UnityEngine
 {
 	public class Behaviour : Component
@@ -17,17 +15,7 @@ namespace UnityEngine
 				m_Enabled = value;
 				if (this is MonoBehaviour mb)
 					Engine.RefreshBehaviour(mb);
-				else
-					EngineEnabledChanged();
 			}
-		}
-
-		// Hook for engine components (not scripts): called after enabled changes.
-		internal virtual void EngineEnabledChanged() { }
-
-		public bool isActiveAndEnabled
-		{
-			get { return m_Enabled && m_GameObject != null && !m_Destroyed && m_GameObject.activeInHierarchy; }
 		}
 	}
 }

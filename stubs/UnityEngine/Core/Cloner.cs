@@ -20,49 +20,18 @@ namespace UnityEngine
 		static readonly Dictionary<Type, bool> s_NeedsWalk = new Dictionary<Type, bool>();
 		static readonly Dictionary<Type, bool> s_DeepCopy = new Dictionary<Type, bool>();
 
-		internal static Object Clone(Object original, Vector3? position, Quaternion? rotation, Transform parent, bool worldSpace)
+		// A GameObject (or a component's object) with its children, as a new root.
+		internal static Object Clone(Object original, Vector3? position, Quaternion? rotation)
 		{
 			var map = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
-			GameObject srcRoot = original as GameObject;
-			if (srcRoot == null && original is Component comp)
-				srcRoot = comp.m_GameObject;
-			if (srcRoot == null)
-			{
-				// An asset that is no GameObject (a Material, a clip...): a copy of its fields.
-				var copy = (Object)s_MemberwiseClone(original);
-				copy.m_InstanceID = Object.NewInstanceID();
-				copy.m_Destroyed = false;
-				copy.m_Name = original.m_Name + "(Clone)";
-				map[original] = copy;
-				WalkFields(copy, map);
-				return copy;
-			}
-
+			GameObject srcRoot = original as GameObject ?? ((Component)original).m_GameObject;
 			var clones = new List<Component>();
 			GameObject dstRoot = CloneTree(srcRoot, map, clones);
 			dstRoot.m_Name = srcRoot.m_Name + "(Clone)";
 
 			Transform st = srcRoot.m_Transform, dt = dstRoot.m_Transform;
-			if (parent != null)
-			{
-				dt.m_Parent = parent;
-				parent.m_Children.Add(dt);
-				if (position.HasValue)
-				{
-					dt.position = position.Value;
-					dt.rotation = rotation ?? Quaternion.identity;
-				}
-				else if (worldSpace)
-				{
-					dt.position = st.position;
-					dt.rotation = st.rotation;
-				}
-			}
-			else
-			{
-				dt.m_LocalPosition = position ?? st.position;
-				dt.m_LocalRotation = rotation.HasValue ? rotation.Value.normalized : st.rotation;
-			}
+			dt.m_LocalPosition = position ?? st.position;
+			dt.m_LocalRotation = rotation.HasValue ? rotation.Value.normalized : st.rotation;
 
 			foreach (Component c in clones)
 				WalkFields(c, map);
@@ -79,7 +48,6 @@ namespace UnityEngine
 		{
 			var dst = new GameObject(src.m_Name, false);
 			dst.m_Tag = src.m_Tag;
-			dst.m_Layer = src.m_Layer;
 			dst.m_IsStatic = src.m_IsStatic;
 			dst.m_ActiveSelf = src.m_ActiveSelf;
 			map[src] = dst;
@@ -87,7 +55,6 @@ namespace UnityEngine
 			map[st] = dt;
 			dt.m_LocalPosition = st.m_LocalPosition;
 			dt.m_LocalRotation = st.m_LocalRotation;
-			dt.m_LocalScale = st.m_LocalScale;
 
 			foreach (Component c in src.m_Components)
 			{
@@ -207,14 +174,11 @@ namespace UnityEngine
 			{
 				var na = (Array)arr.Clone();
 				map[v] = na;
-				if (NeedsWalk(t.GetElementType()))
+				if (na.Rank == 1 && NeedsWalk(t.GetElementType()))
 				{
-					if (na.Rank == 1)
-					{
-						int lo = na.GetLowerBound(0), hi = na.GetUpperBound(0);
-						for (int i = lo; i <= hi; i++)
-							na.SetValue(CopyValue(na.GetValue(i), map), i);
-					}
+					int lo = na.GetLowerBound(0), hi = na.GetUpperBound(0);
+					for (int i = lo; i <= hi; i++)
+						na.SetValue(CopyValue(na.GetValue(i), map), i);
 				}
 				return na;
 			}
@@ -241,31 +205,6 @@ namespace UnityEngine
 					foreach (DictionaryEntry e in src)
 						nd[CopyValue(e.Key, map)] = CopyValue(e.Value, map);
 					return nd;
-				}
-				if (def == typeof(HashSet<>) || def == typeof(Queue<>) || def == typeof(LinkedList<>) || def == typeof(SortedSet<>))
-				{
-					object nc = Activator.CreateInstance(t);
-					map[v] = nc;
-					MethodInfo add = t.GetMethod(def == typeof(Queue<>) ? "Enqueue" : def == typeof(LinkedList<>) ? "AddLast" : "Add", new[] { t.GetGenericArguments()[0] });
-					var args = new object[1];
-					foreach (object item in (IEnumerable)v)
-					{
-						args[0] = CopyValue(item, map);
-						add.Invoke(nc, args);
-					}
-					return nc;
-				}
-				if (def == typeof(Stack<>))
-				{
-					object nc = Activator.CreateInstance(t);
-					map[v] = nc;
-					MethodInfo push = t.GetMethod("Push");
-					var items = new List<object>();
-					foreach (object item in (IEnumerable)v)
-						items.Add(item);
-					for (int i = items.Count - 1; i >= 0; i--)
-						push.Invoke(nc, new[] { CopyValue(items[i], map) });
-					return nc;
 				}
 			}
 			if (IsDeepCopied(t))

@@ -216,23 +216,23 @@ namespace UnityEngine
 					return;
 				s_DestroyQueue.RemoveAll(p => p.Value <= now + Eps);
 				foreach (Object o in due)
-					DestroyNow(o, true);
+					DestroyNow(o);
 			}
 		}
 
-		internal static void DestroyNow(Object obj, bool messages)
+		static void DestroyNow(Object obj)
 		{
 			if ((object)obj == null || obj.m_Destroyed)
 				return;
 			switch (obj)
 			{
 				case GameObject go:
-					DestroyGameObject(go, messages);
+					DestroyGameObject(go);
 					break;
 				case Transform _:
 					break;  // Unity refuses to destroy a Transform on its own
 				case Component c:
-					DestroyComponent(c, messages);
+					DestroyComponent(c);
 					break;
 				default:
 					obj.m_Destroyed = true;
@@ -247,7 +247,7 @@ namespace UnityEngine
 				Collect(child.m_GameObject, all);
 		}
 
-		static void DestroyGameObject(GameObject go, bool messages)
+		static void DestroyGameObject(GameObject go)
 		{
 			if (go.m_BeingDestroyed)
 				return;
@@ -257,7 +257,7 @@ namespace UnityEngine
 				g.m_BeingDestroyed = true;
 			try
 			{
-				if (messages && !go.m_IsAsset)
+				if (!go.m_IsAsset)
 				{
 					foreach (GameObject g in all)
 						foreach (Component c in g.m_Components.ToArray())
@@ -282,8 +282,6 @@ namespace UnityEngine
 				{
 					foreach (Component c in g.m_Components)
 					{
-						if (!c.m_Destroyed)
-							c.EngineOnDestroy();
 						c.m_Destroyed = true;
 						if (c is MonoBehaviour mb)
 						{
@@ -297,13 +295,13 @@ namespace UnityEngine
 			}
 		}
 
-		static void DestroyComponent(Component c, bool messages)
+		static void DestroyComponent(Component c)
 		{
 			GameObject go = c.m_GameObject;
 			MonoBehaviour mb = c as MonoBehaviour;
 			try
 			{
-				if (mb != null && messages && go != null && !go.m_IsAsset)
+				if (mb != null && go != null && !go.m_IsAsset)
 				{
 					if (mb.m_Live)
 					{
@@ -317,8 +315,6 @@ namespace UnityEngine
 			}
 			finally
 			{
-				if (!c.m_Destroyed)
-					c.EngineOnDestroy();
 				c.m_Destroyed = true;
 				if (go != null)
 					go.m_Components.Remove(c);
@@ -347,25 +343,6 @@ namespace UnityEngine
 
 		internal static GameObject FindGameObject(string name)
 		{
-			if (name == null)
-				return null;
-			if (name.IndexOf('/') >= 0)
-			{
-				bool rooted = name.StartsWith("/");
-				string path = name.TrimStart('/');
-				int slash = path.IndexOf('/');
-				string first = slash < 0 ? path : path.Substring(0, slash);
-				string rest = slash < 0 ? "" : path.Substring(slash + 1);
-				foreach (GameObject go in s_SceneObjects)
-				{
-					if (go.m_Destroyed || go.m_Name != first || (rooted && go.m_Transform.m_Parent != null))
-						continue;
-					Transform t = rest.Length == 0 ? go.m_Transform : go.m_Transform.Find(rest);
-					if (t != null && t.m_GameObject.activeInHierarchy)
-						return t.m_GameObject;
-				}
-				return null;
-			}
 			foreach (GameObject go in s_SceneObjects)
 				if (!go.m_Destroyed && go.m_Name == name && go.activeInHierarchy)
 					return go;
@@ -401,27 +378,13 @@ namespace UnityEngine
 			FindAllOfType(type, add, false);
 		}
 
-		// Components (or GameObjects) of active scene objects; assets are never found.
+		// Components of active scene objects; assets are never found.
 		static void FindAllOfType(Type type, Action<Object> add, bool firstOnly)
 		{
-			if (type == null)
-				return;
-			bool wantObjects = type.IsAssignableFrom(typeof(GameObject));
-			bool wantComponents = typeof(Component).IsAssignableFrom(type) || type.IsInterface || type == typeof(Object);
-			if (!wantObjects && !wantComponents)
-				return;
 			for (int i = 0; i < s_SceneObjects.Count; i++)
 			{
 				GameObject go = s_SceneObjects[i];
 				if (go.m_Destroyed || !go.activeInHierarchy)
-					continue;
-				if (wantObjects && type.IsInstanceOfType(go))
-				{
-					add(go);
-					if (firstOnly)
-						return;
-				}
-				if (!wantComponents)
 					continue;
 				var comps = go.m_Components;
 				for (int j = 0; j < comps.Count; j++)
@@ -450,7 +413,7 @@ namespace UnityEngine
 				{
 					object result = Messages.CallByName(mb, methodName, value, value != null);
 					if (result is System.Collections.IEnumerator e && !mb.m_Destroyed)
-						Scheduler.StartCoroutine(mb, e, null);
+						Scheduler.StartCoroutine(mb, e);
 				}
 			}
 		}
@@ -501,12 +464,11 @@ namespace UnityEngine
 					{
 						if (go.m_Destroyed || go.m_Transform.m_Parent != null || go.m_DontDestroyOnLoad)
 							continue;
-						DestroyGameObject(go, true);
+						DestroyGameObject(go);
 					}
 					if (!s_InFrame)
 						Compact();
 					s_ActiveScene = name;
-					Time.s_LevelLoadTime = Time.s_Time;
 					Action build = s_Scenes[name];
 					s_Building = true;
 					try
@@ -545,7 +507,7 @@ namespace UnityEngine
 					AsyncOperation op = s_AsyncLoads[0];
 					s_AsyncLoads.RemoveAt(0);
 					LoadSceneNow(op.m_SceneName);
-					op.Complete();
+					op.m_IsDone = true;
 					continue;
 				}
 				break;
@@ -563,8 +525,6 @@ namespace UnityEngine
 			{
 				float realDt = 1f / 60f;
 				Time.s_FrameCount++;
-				Time.s_UnscaledDeltaTime = realDt;
-				Time.s_UnscaledTime += realDt;
 				Time.s_DeltaTime = realDt * Time.s_TimeScale;
 				Time.s_Time += Time.s_DeltaTime;
 
@@ -574,7 +534,7 @@ namespace UnityEngine
 				for (int steps = 0; steps < 1000; steps++)
 				{
 					double fdt = Time.s_FixedDeltaTime;
-					if (fdt <= 0 || Time.s_FixedTime + fdt > Time.s_Time + Eps)
+					if (Time.s_FixedTime + fdt > Time.s_Time + Eps)
 						break;
 					Time.s_FixedTime += fdt;
 					Time.s_InFixedStep = true;

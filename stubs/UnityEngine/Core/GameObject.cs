@@ -4,34 +4,18 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum SendMessageOptions
-	{
-		RequireReceiver = 0,
-		DontRequireReceiver = 1,
-	}
-
 	public sealed class GameObject : Object
 	{
 		internal readonly List<Component> m_Components = new List<Component>();
 		internal Transform m_Transform;
 		internal string m_Tag = "Untagged";
-		internal int m_Layer;
 		internal bool m_ActiveSelf = true;
 		internal bool m_IsStatic;
 		internal bool m_IsAsset;
 		internal bool m_DontDestroyOnLoad;
 		internal bool m_BeingDestroyed;
 
-		public GameObject() : this("New Game Object") { }
-
 		public GameObject(string name) : this(name, false) { }
-
-		public GameObject(string name, params Type[] components) : this(name)
-		{
-			if (components != null)
-				foreach (Type t in components)
-					AddComponent(t);
-		}
 
 		internal GameObject(string name, bool asset)
 		{
@@ -55,12 +39,6 @@ namespace UnityEngine
 		}
 
 		public bool CompareTag(string tag) { return m_Tag == tag; }
-
-		public int layer
-		{
-			get { return m_Layer; }
-			set { m_Layer = value; }
-		}
 
 		public bool isStatic
 		{
@@ -86,13 +64,6 @@ namespace UnityEngine
 			}
 		}
 
-		[Obsolete("Use activeSelf or activeInHierarchy")]
-		public bool active
-		{
-			get { return activeInHierarchy; }
-			set { SetActive(value); }
-		}
-
 		public void SetActive(bool value)
 		{
 			if (m_ActiveSelf == value || m_Destroyed)
@@ -100,9 +71,6 @@ namespace UnityEngine
 			m_ActiveSelf = value;
 			Engine.RefreshTree(this);
 		}
-
-		[Obsolete("Use SetActive")]
-		public void SetActiveRecursively(bool state) { SetActive(state); }
 
 		// ---- components ----
 
@@ -122,11 +90,9 @@ namespace UnityEngine
 			// Components the class asks for come first, as Unity adds them.
 			foreach (RequireComponent req in Engine.GetRequirements(componentType))
 			{
-				foreach (Type t in new[] { req.m_Type0, req.m_Type1, req.m_Type2 })
-				{
-					if (t != null && t != componentType && GetComponent(t) == null)
-						AddComponent(t);
-				}
+				Type t = req.m_Type0;
+				if (t != null && t != componentType && GetComponent(t) == null)
+					AddComponent(t);
 			}
 			var c = (Component)Activator.CreateInstance(componentType, true);
 			c.m_GameObject = this;
@@ -155,60 +121,24 @@ namespace UnityEngine
 			return null;
 		}
 
-		public Component GetComponent(string type)
-		{
-			var list = m_Components;
-			for (int i = 0; i < list.Count; i++)
-			{
-				Type t = list[i].GetType();
-				while (t != null)
-				{
-					if (t.Name == type || t.FullName == type)
-						return list[i];
-					t = t.BaseType;
-				}
-			}
-			return null;
-		}
-
 		public T[] GetComponents<T>()
 		{
 			var result = new List<T>();
-			GetComponents(result);
+			foreach (Component c in m_Components)
+				if (c is T t)
+					result.Add(t);
 			return result.ToArray();
 		}
 
-		public void GetComponents<T>(List<T> results)
+		// Inactive objects are skipped.
+		public T GetComponentInChildren<T>()
 		{
-			results.Clear();
-			var list = m_Components;
-			for (int i = 0; i < list.Count; i++)
-				if (list[i] is T t)
-					results.Add(t);
+			return (T)(object)GetComponentInChildren(typeof(T));
 		}
 
-		public Component[] GetComponents(Type type)
+		Component GetComponentInChildren(Type type)
 		{
-			var result = new List<Component>();
-			var list = m_Components;
-			for (int i = 0; i < list.Count; i++)
-				if (type.IsInstanceOfType(list[i]))
-					result.Add(list[i]);
-			return result.ToArray();
-		}
-
-		public T GetComponentInChildren<T>() { return GetComponentInChildren<T>(false); }
-
-		public T GetComponentInChildren<T>(bool includeInactive)
-		{
-			return (T)(object)GetComponentInChildren(typeof(T), includeInactive);
-		}
-
-		public Component GetComponentInChildren(Type type) { return GetComponentInChildren(type, false); }
-
-		public Component GetComponentInChildren(Type type, bool includeInactive)
-		{
-			if (!includeInactive && !activeInHierarchy)
+			if (!activeInHierarchy)
 				return null;
 			Component c = GetComponent(type);
 			if (c != null)
@@ -217,35 +147,24 @@ namespace UnityEngine
 			for (int i = 0; i < children.Count; i++)
 			{
 				GameObject child = children[i].m_GameObject;
-				if (!includeInactive && !child.m_ActiveSelf)
+				if (!child.m_ActiveSelf)
 					continue;
-				c = child.GetComponentInChildren(type, includeInactive);
+				c = child.GetComponentInChildren(type);
 				if (c != null)
 					return c;
 			}
 			return null;
 		}
 
-		public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
-
-		public T[] GetComponentsInChildren<T>(bool includeInactive)
+		public T[] GetComponentsInChildren<T>()
 		{
 			var result = new List<T>();
-			GetComponentsInChildren(includeInactive, result);
+			if (activeInHierarchy)
+				CollectInChildren(this, result);
 			return result.ToArray();
 		}
 
-		public void GetComponentsInChildren<T>(List<T> results) { GetComponentsInChildren(false, results); }
-
-		public void GetComponentsInChildren<T>(bool includeInactive, List<T> results)
-		{
-			results.Clear();
-			if (!includeInactive && !activeInHierarchy)
-				return;
-			CollectInChildren(this, includeInactive, results);
-		}
-
-		static void CollectInChildren<T>(GameObject go, bool includeInactive, List<T> results)
+		static void CollectInChildren<T>(GameObject go, List<T> results)
 		{
 			var list = go.m_Components;
 			for (int i = 0; i < list.Count; i++)
@@ -255,117 +174,18 @@ namespace UnityEngine
 			for (int i = 0; i < children.Count; i++)
 			{
 				GameObject child = children[i].m_GameObject;
-				if (!includeInactive && !child.m_ActiveSelf)
-					continue;
-				CollectInChildren(child, includeInactive, results);
+				if (child.m_ActiveSelf)
+					CollectInChildren(child, results);
 			}
-		}
-
-		public Component[] GetComponentsInChildren(Type type) { return GetComponentsInChildren(type, false); }
-
-		public Component[] GetComponentsInChildren(Type type, bool includeInactive)
-		{
-			var all = GetComponentsInChildren<Component>(includeInactive);
-			var result = new List<Component>();
-			foreach (Component c in all)
-				if (type.IsInstanceOfType(c))
-					result.Add(c);
-			return result.ToArray();
-		}
-
-		public T GetComponentInParent<T>()
-		{
-			Transform t = m_Transform;
-			while (t != null)
-			{
-				GameObject go = t.m_GameObject;
-				if (go.activeInHierarchy)
-				{
-					T c = go.GetComponent<T>();
-					if (c != null)
-						return c;
-				}
-				t = t.m_Parent;
-			}
-			return default(T);
-		}
-
-		public Component GetComponentInParent(Type type)
-		{
-			Transform t = m_Transform;
-			while (t != null)
-			{
-				GameObject go = t.m_GameObject;
-				if (go.activeInHierarchy)
-				{
-					Component c = go.GetComponent(type);
-					if (c != null)
-						return c;
-				}
-				t = t.m_Parent;
-			}
-			return null;
-		}
-
-		public T[] GetComponentsInParent<T>() { return GetComponentsInParent<T>(false); }
-
-		public T[] GetComponentsInParent<T>(bool includeInactive)
-		{
-			var result = new List<T>();
-			Transform t = m_Transform;
-			while (t != null)
-			{
-				GameObject go = t.m_GameObject;
-				if (includeInactive || go.activeInHierarchy)
-				{
-					var list = go.m_Components;
-					for (int i = 0; i < list.Count; i++)
-						if (list[i] is T c)
-							result.Add(c);
-				}
-				t = t.m_Parent;
-			}
-			return result.ToArray();
 		}
 
 		// ---- messages ----
 
-		public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-		public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
-		public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
-
-		public void SendMessage(string methodName, object value, SendMessageOptions options)
+		public void SendMessage(string methodName, object value = null)
 		{
 			if (m_Destroyed || !activeInHierarchy)
 				return;
 			Engine.SendMessageTo(this, methodName, value);
-		}
-
-		public void SendMessageUpwards(string methodName) { SendMessageUpwards(methodName, null, SendMessageOptions.RequireReceiver); }
-		public void SendMessageUpwards(string methodName, object value) { SendMessageUpwards(methodName, value, SendMessageOptions.RequireReceiver); }
-		public void SendMessageUpwards(string methodName, SendMessageOptions options) { SendMessageUpwards(methodName, null, options); }
-
-		public void SendMessageUpwards(string methodName, object value, SendMessageOptions options)
-		{
-			Transform t = m_Transform;
-			while (t != null)
-			{
-				t.m_GameObject.SendMessage(methodName, value, options);
-				t = t.m_Parent;
-			}
-		}
-
-		public void BroadcastMessage(string methodName) { BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-		public void BroadcastMessage(string methodName, object parameter) { BroadcastMessage(methodName, parameter, SendMessageOptions.RequireReceiver); }
-		public void BroadcastMessage(string methodName, SendMessageOptions options) { BroadcastMessage(methodName, null, options); }
-
-		public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
-		{
-			if (m_Destroyed || !activeInHierarchy)
-				return;
-			Engine.SendMessageTo(this, methodName, parameter);
-			foreach (Transform child in m_Transform.m_Children.ToArray())
-				child.m_GameObject.BroadcastMessage(methodName, parameter, options);
 		}
 
 		// ---- finding ----

@@ -10,8 +10,7 @@ namespace UnityEngine
 	// The Unity messages one script class answers; null where the class has none.
 	internal sealed class MessageTable
 	{
-		public Func<object, object> Awake, OnEnable, Start, Update, LateUpdate, FixedUpdate, OnDisable, OnDestroy;
-		public Func<object, object> OnAnimatorIK;       // OnAnimatorIK() or OnAnimatorIK(int layerIndex) (called with 0)
+		public Func<object, object> Awake, OnEnable, Start, Update, LateUpdate, FixedUpdate, OnDisable, OnDestroy, OnAnimatorIK;
 	}
 
 	internal static class Messages
@@ -46,17 +45,8 @@ namespace UnityEngine
 				FixedUpdate = NoArg(type, "FixedUpdate"),
 				OnDisable = NoArg(type, "OnDisable"),
 				OnDestroy = NoArg(type, "OnDestroy"),
+				OnAnimatorIK = NoArg(type, "OnAnimatorIK"),
 			};
-			t.OnAnimatorIK = NoArg(type, "OnAnimatorIK");
-			if (t.OnAnimatorIK == null)
-			{
-				MethodInfo m = Find(type, "OnAnimatorIK", mi => { var ps = mi.GetParameters(); return ps.Length == 1 && ps[0].ParameterType == typeof(int); });
-				if (m != null)
-				{
-					var call = Compile1(m);
-					t.OnAnimatorIK = o => call(o, 0);
-				}
-			}
 			s_Tables[type] = t;
 			return t;
 		}
@@ -114,7 +104,7 @@ namespace UnityEngine
 		// without an argument, a method with no parameters, else one with a single parameter (given its default).
 		static Receiver Lookup(Type type, string name, Type argType, bool hasArg)
 		{
-			var key = (type, name, hasArg ? (argType ?? typeof(void)) : null);
+			var key = (type, name, hasArg ? argType : null);
 			if (s_WithArg.TryGetValue(key, out Receiver r))
 				return r;
 			MethodInfo one = Find(type, name, mi =>
@@ -123,7 +113,7 @@ namespace UnityEngine
 				if (ps.Length != 1)
 					return false;
 				Type pt = ps[0].ParameterType;
-				if (!hasArg || argType == null)
+				if (!hasArg)
 					return true;
 				return pt.IsAssignableFrom(argType) || (IsNumeric(pt) && IsNumeric(argType));
 			});
@@ -153,16 +143,10 @@ namespace UnityEngine
 				|| t == typeof(byte) || t == typeof(uint) || t == typeof(ulong) || t == typeof(ushort) || t == typeof(sbyte) || t == typeof(decimal);
 		}
 
-		// Calls the named method on one script; returns what it returned. found tells whether it had one.
+		// Calls the named method on one script; returns what it returned.
 		internal static object CallByName(MonoBehaviour target, string name, object arg, bool hasArg)
 		{
-			return CallByName(target, name, arg, hasArg, out _);
-		}
-
-		internal static object CallByName(MonoBehaviour target, string name, object arg, bool hasArg, out bool found)
-		{
 			Receiver r = Lookup(target.GetType(), name, arg?.GetType(), hasArg && arg != null);
-			found = r != s_None;
 			if (r.call1 != null)
 			{
 				object a = arg;
@@ -180,7 +164,7 @@ namespace UnityEngine
 		{
 			object result = message(target);
 			if (result is IEnumerator e && !target.m_Destroyed)
-				Scheduler.StartCoroutine(target, e, null);
+				Scheduler.StartCoroutine(target, e);
 		}
 	}
 }

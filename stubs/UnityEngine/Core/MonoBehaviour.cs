@@ -14,10 +14,6 @@ namespace UnityEngine
 		internal int m_CoroutineCount;
 		internal MessageTable m_Messages;
 
-		public MonoBehaviour() { }
-
-		// ---- Invoke ----
-
 		public void Invoke(string methodName, float time)
 		{
 			Scheduler.AddInvoke(this, methodName, time, false, 0f);
@@ -31,40 +27,12 @@ namespace UnityEngine
 
 		public void CancelInvoke() { Scheduler.CancelInvokes(this, null); }
 		public void CancelInvoke(string methodName) { Scheduler.CancelInvokes(this, methodName ?? ""); }
-		public bool IsInvoking() { return Scheduler.IsInvoking(this, null); }
-		public bool IsInvoking(string methodName) { return Scheduler.IsInvoking(this, methodName ?? ""); }
-
-		// ---- coroutines ----
 
 		public Coroutine StartCoroutine(IEnumerator routine)
 		{
 			if (routine == null)
 				throw new NullReferenceException("routine is null");
-			return Scheduler.StartCoroutine(this, routine, null);
+			return Scheduler.StartCoroutine(this, routine);
 		}
-
-		public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }
-
-		public Coroutine StartCoroutine(string methodName, object value)
-		{
-			object result = Messages.CallByName(this, methodName, value, true);
-			if (result is IEnumerator e)
-				return Scheduler.StartCoroutine(this, e, methodName);
-			return null;
-		}
-
-		[Obsolete("StartCoroutine_Auto has been deprecated. Use StartCoroutine instead")]
-		public Coroutine StartCoroutine_Auto(IEnumerator routine) { return StartCoroutine(routine); }
-
-		public void StopCoroutine(IEnumerator routine) { Scheduler.StopCoroutine(this, routine); }
-		public void StopCoroutine(Coroutine routine) { Scheduler.StopCoroutine(this, routine); }
-		public void StopCoroutine(string methodName) { Scheduler.StopCoroutine(this, methodName); }
-		public void StopAllCoroutines() { Scheduler.StopAllCoroutines(this); }
-
-		// ---- misc ----
-
-		public static void print(object message) { Debug.Log(message); }
-
-		public bool useGUILayout { get; set; } = true;
 	}
 }

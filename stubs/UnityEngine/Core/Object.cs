@@ -12,8 +12,6 @@ namespace UnityEngine
 		internal string m_Name = "";
 		internal bool m_Destroyed;
 
-		public Object() { }
-
 		// ---- name and identity ----
 
 		public string name
@@ -24,8 +22,6 @@ namespace UnityEngine
 
 		internal virtual string GetNameInternal() { return m_Name; }
 		internal virtual void SetNameInternal(string value) { m_Name = value ?? ""; }
-
-		public int GetInstanceID() { return m_InstanceID; }
 
 		internal static int NewInstanceID() { return s_NextInstanceID++; }
 
@@ -74,18 +70,6 @@ namespace UnityEngine
 			Engine.ScheduleDestroy(obj, t);
 		}
 
-		public static void DestroyImmediate(Object obj) { DestroyImmediate(obj, false); }
-
-		public static void DestroyImmediate(Object obj, bool allowDestroyingAssets)
-		{
-			if (IsNullOrDestroyed(obj))
-				return;
-			Engine.DestroyNow(obj, true);
-		}
-
-		public static void DestroyObject(Object obj) { Destroy(obj, 0f); }
-		public static void DestroyObject(Object obj, float t) { Destroy(obj, t); }
-
 		public static void DontDestroyOnLoad(Object target)
 		{
 			if (IsNullOrDestroyed(target))
@@ -105,59 +89,25 @@ namespace UnityEngine
 		public static Object Instantiate(Object original)
 		{
 			CheckOriginal(original);
-			return Cloner.Clone(original, null, null, null, false);
+			return Cloner.Clone(original, null, null);
 		}
 
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
 			CheckOriginal(original);
-			return Cloner.Clone(original, position, rotation, null, true);
-		}
-
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation, Transform parent)
-		{
-			CheckOriginal(original);
-			return Cloner.Clone(original, position, rotation, parent, true);
-		}
-
-		public static Object Instantiate(Object original, Transform parent)
-		{
-			return Instantiate(original, parent, false);
-		}
-
-		public static Object Instantiate(Object original, Transform parent, bool instantiateInWorldSpace)
-		{
-			CheckOriginal(original);
-			return Cloner.Clone(original, null, null, parent, instantiateInWorldSpace);
+			return Cloner.Clone(original, position, rotation);
 		}
 
 		public static T Instantiate<T>(T original) where T : Object
 		{
 			CheckOriginal(original);
-			return (T)Cloner.Clone(original, null, null, null, false);
+			return (T)Cloner.Clone(original, null, null);
 		}
 
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
 		{
 			CheckOriginal(original);
-			return (T)Cloner.Clone(original, position, rotation, null, true);
-		}
-
-		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object
-		{
-			CheckOriginal(original);
-			return (T)Cloner.Clone(original, position, rotation, parent, true);
-		}
-
-		public static T Instantiate<T>(T original, Transform parent) where T : Object
-		{
-			return Instantiate(original, parent, false);
-		}
-
-		public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object
-		{
-			CheckOriginal(original);
-			return (T)Cloner.Clone(original, null, null, parent, worldPositionStays);
+			return (T)Cloner.Clone(original, position, rotation);
 		}
 
 		static void CheckOriginal(Object original)
@@ -182,13 +132,6 @@ namespace UnityEngine
 		{
 			var list = new List<T>();
 			Engine.FindAllOfType(typeof(T), o => list.Add((T)o));
-			return list.ToArray();
-		}
-
-		public static Object[] FindObjectsOfType(Type type)
-		{
-			var list = new List<Object>();
-			Engine.FindAllOfType(type, list.Add);
 			return list.ToArray();
 		}
 	}

@@ -16,11 +16,7 @@ namespace UnityEngine
 			[JsonPropertyName("strings")] public Dictionary<string, string> Strings { get; set; } = new Dictionary<string, string>();
 		}
 
-		static readonly JsonSerializerOptions s_Options = new JsonSerializerOptions
-		{
-			WriteIndented = true,
-			NumberHandling = JsonNumberHandling.AllowNamedFloatingPointLiterals,
-		};
+		static readonly JsonSerializerOptions s_Options = new JsonSerializerOptions { WriteIndented = true };
 
 		static Store s_Store;
 
@@ -61,54 +57,28 @@ namespace UnityEngine
 		public static void SetInt(string key, int value)
 		{
 			Store d = Data;
-			d.Floats.Remove(key);
 			d.Strings.Remove(key);
 			d.Ints[key] = value;
-		}
-
-		public static void SetFloat(string key, float value)
-		{
-			Store d = Data;
-			d.Ints.Remove(key);
-			d.Strings.Remove(key);
-			d.Floats[key] = value;
 		}
 
 		public static void SetString(string key, string value)
 		{
 			Store d = Data;
 			d.Ints.Remove(key);
-			d.Floats.Remove(key);
 			d.Strings[key] = value ?? "";
 		}
 
-		public static int GetInt(string key) { return GetInt(key, 0); }
-		public static int GetInt(string key, int defaultValue) { return Data.Ints.TryGetValue(key, out int v) ? v : defaultValue; }
-		public static float GetFloat(string key) { return GetFloat(key, 0f); }
-		public static float GetFloat(string key, float defaultValue) { return Data.Floats.TryGetValue(key, out float v) ? v : defaultValue; }
-		public static string GetString(string key) { return GetString(key, ""); }
-		public static string GetString(string key, string defaultValue) { return Data.Strings.TryGetValue(key, out string v) ? v : defaultValue; }
+		public static void SetFloat(string key, float value) { Data.Floats[key] = value; }
+		public static float GetFloat(string key) { return Data.Floats.TryGetValue(key, out float v) ? v : 0f; }
+		public static void DeleteAll() { s_Store = new Store(); }
+
+		public static int GetInt(string key) { return Data.Ints.TryGetValue(key, out int v) ? v : 0; }
+		public static string GetString(string key) { return Data.Strings.TryGetValue(key, out string v) ? v : ""; }
 
 		public static bool HasKey(string key)
 		{
 			Store d = Data;
 			return d.Ints.ContainsKey(key) || d.Floats.ContainsKey(key) || d.Strings.ContainsKey(key);
-		}
-
-		public static void DeleteKey(string key)
-		{
-			Store d = Data;
-			d.Ints.Remove(key);
-			d.Floats.Remove(key);
-			d.Strings.Remove(key);
-		}
-
-		public static void DeleteAll()
-		{
-			Store d = Data;
-			d.Ints.Clear();
-			d.Floats.Clear();
-			d.Strings.Clear();
 		}
 
 		public static void Save()

@@ -54,14 +54,6 @@ namespace UnityEngine
 					e.cancelled = true;
 		}
 
-		internal static bool IsInvoking(MonoBehaviour owner, string name)
-		{
-			foreach (InvokeEntry e in s_Invokes)
-				if (!e.cancelled && ReferenceEquals(e.owner, owner) && (name == null || e.name == name))
-					return true;
-			return false;
-		}
-
 		// Calls every due Invoke, earliest first; a repeating one at most once a frame.
 		internal static void RunInvokes()
 		{
@@ -101,13 +93,13 @@ namespace UnityEngine
 
 		// ---- coroutines ----
 
-		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine, string methodName)
+		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
 		{
 			GameObject go = owner.m_GameObject;
 			// Unity refuses (with an error) to start one on an inactive object or a destroyed script.
 			if (owner.m_Destroyed || go == null || go.m_Destroyed || go.m_IsAsset || !go.activeInHierarchy)
 				return null;
-			var c = new Coroutine { m_Owner = owner, m_Routine = routine, m_MethodName = methodName };
+			var c = new Coroutine { m_Owner = owner };
 			c.m_Stack.Push(routine);
 			s_Coroutines.Add(c);
 			owner.m_CoroutineCount++;
@@ -174,10 +166,6 @@ namespace UnityEngine
 						c.m_Wait = Coroutine.Wait.Async;
 						c.m_Operation = op;
 						return;
-					case Coroutine other:
-						c.m_Wait = Coroutine.Wait.Coroutine;
-						c.m_Other = other;
-						return;
 					case IEnumerator nested:
 						c.m_Stack.Push(nested);
 						continue;
@@ -198,14 +186,12 @@ namespace UnityEngine
 					return Time.s_FrameCount > c.m_YieldFrame && Time.s_Time >= c.m_Until - Eps;
 				case Coroutine.Wait.Async:
 					return Time.s_FrameCount > c.m_YieldFrame && (c.m_Operation == null || c.m_Operation.isDone);
-				case Coroutine.Wait.Coroutine:
-					return c.m_Other == null || c.m_Other.m_Done;
 				default:
 					return false;
 			}
 		}
 
-		// Resumes the coroutines waiting on null, WaitForSeconds, an AsyncOperation or another coroutine.
+		// Resumes the coroutines waiting on null, WaitForSeconds or an AsyncOperation.
 		internal static void ResumeFrameWaiters() { Resume(null); }
 
 		// After a fixed step's physics: those waiting on WaitForFixedUpdate.
@@ -235,30 +221,6 @@ namespace UnityEngine
 					continue;
 				Step(c);
 			}
-		}
-
-		internal static void StopCoroutine(MonoBehaviour owner, IEnumerator routine)
-		{
-			if (routine == null || owner.m_CoroutineCount == 0)
-				return;
-			foreach (Coroutine c in s_Coroutines)
-				if (!c.m_Done && ReferenceEquals(c.m_Owner, owner) && c.m_Routine == routine)
-					Finish(c);
-		}
-
-		internal static void StopCoroutine(MonoBehaviour owner, Coroutine routine)
-		{
-			if (routine != null && ReferenceEquals(routine.m_Owner, owner))
-				Finish(routine);
-		}
-
-		internal static void StopCoroutine(MonoBehaviour owner, string methodName)
-		{
-			if (methodName == null || owner.m_CoroutineCount == 0)
-				return;
-			foreach (Coroutine c in s_Coroutines)
-				if (!c.m_Done && ReferenceEquals(c.m_Owner, owner) && c.m_MethodName == methodName)
-					Finish(c);
 		}
 
 		internal static void StopAllCoroutines(MonoBehaviour owner)

@@ -6,8 +6,6 @@ namespace UnityEngine
 		Vector3 m_Center = new Vector3(0f, 0f, 0f);
 		Vector3 m_Size = new Vector3(1f, 1f, 1f);
 
-		public BoxCollider() { }
-
 		public Vector3 center { get { return m_Center; } set { m_Center = value; } }
 		public Vector3 size { get { return m_Size; } set { m_Size = value; } }
 

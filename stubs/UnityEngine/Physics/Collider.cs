@@ -6,8 +6,6 @@ namespace UnityEngine
 		bool m_Enabled = true;
 		bool m_IsTrigger = false;
 
-		public Collider() { }
-
 		public bool enabled { get { return m_Enabled; } set { m_Enabled = value; } }
 		public bool isTrigger { get { return m_IsTrigger; } set { m_IsTrigger = value; } }
 
@@ -39,8 +37,5 @@ namespace UnityEngine
 
 		internal virtual Vector3 LocalCenter { get { return new Vector3(0f, 0f, 0f); } }
 		internal virtual Vector3 LocalSize { get { return new Vector3(0f, 0f, 0f); } }
-
-		public Vector3 ClosestPointOnBounds(Vector3 position) { return bounds.ClosestPoint(position); }
-		public Vector3 ClosestPoint(Vector3 position) { return bounds.ClosestPoint(position); }
 	}
 }

@@ -5,19 +5,14 @@ namespace UnityEngine
 	{
 		Collider m_Collider;
 		Rigidbody m_Rigidbody;
-		Vector3 m_RelativeVelocity;
 
-		public Collision() { }
-
-		internal Collision(Collider other, Rigidbody otherBody, Vector3 relativeVelocity)
+		internal Collision(Collider other, Rigidbody otherBody)
 		{
 			m_Collider = other;
 			m_Rigidbody = otherBody;
-			m_RelativeVelocity = relativeVelocity;
 		}
 
 		public Collider collider { get { return m_Collider; } }
-		public Rigidbody rigidbody { get { return m_Rigidbody; } }
 		/// <summary>The other side's Rigidbody object if it has one, else its collider's object (as in Unity).</summary>
 		public GameObject gameObject
 		{
@@ -35,6 +30,5 @@ namespace UnityEngine
 				return m_Collider != null ? m_Collider.transform : null;
 			}
 		}
-		public Vector3 relativeVelocity { get { return m_RelativeVelocity; } }
 	}
 }

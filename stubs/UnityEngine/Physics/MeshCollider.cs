@@ -5,15 +5,11 @@ namespace UnityEngine
 	{
 		Vector3 m_Center = new Vector3(0f, 0f, 0f);
 		Vector3 m_Size = new Vector3(1f, 1f, 1f);
-		bool m_Convex = false;
-
-		public MeshCollider() { }
 
 		/// <summary>Host-only: the box's centre (local).</summary>
 		public Vector3 center { get { return m_Center; } set { m_Center = value; } }
 		/// <summary>Host-only: the box's size.</summary>
 		public Vector3 size { get { return m_Size; } set { m_Size = value; } }
-		public bool convex { get { return m_Convex; } set { m_Convex = value; } }
 
 		internal override Vector3 LocalCenter { get { return m_Center; } }
 		internal override Vector3 LocalSize { get { return m_Size; } }

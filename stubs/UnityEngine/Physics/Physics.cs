@@ -7,19 +7,11 @@ namespace UnityEngine
 {
 	public static class Physics
 	{
-		static readonly Vector3 s_DefaultGravity = new Vector3(0f, -9.81f, 0f);
-		static Vector3 s_Gravity = s_DefaultGravity;
+		internal static readonly Vector3 s_Gravity = new Vector3(0f, -9.81f, 0f);
 		static readonly HashSet<Pair> s_Ignored = new HashSet<Pair>();
 		// Pairs overlapping at the last step, in the order they began; the value says whether it is a trigger pair.
 		static readonly List<Pair> s_ContactOrder = new List<Pair>();
 		static readonly Dictionary<Pair, bool> s_Contacts = new Dictionary<Pair, bool>();
-
-		public static Vector3 gravity { get { return s_Gravity; } set { s_Gravity = value; } }
-		public static bool queriesHitTriggers = true;
-
-		public const int DefaultRaycastLayers = -5;
-		public const int AllLayers = -1;
-		public const int IgnoreRaycastLayer = 4;
 
 		// ---- ignored pairs ----
 
@@ -53,79 +45,21 @@ namespace UnityEngine
 			List<Collider> found = new List<Collider>();
 			float r2 = radius * radius;
 			foreach (Collider c in ActiveColliders())
-			{
-				if (!queriesHitTriggers && c.isTrigger)
-					continue;
 				if (c.bounds.SqrDistance(position) <= r2)
 					found.Add(c);
-			}
 			return found.ToArray();
-		}
-
-		public static Collider[] OverlapSphere(Vector3 position, float radius, int layerMask)
-		{
-			return OverlapSphere(position, radius);
-		}
-
-		public static bool CheckSphere(Vector3 position, float radius)
-		{
-			return OverlapSphere(position, radius).Length > 0;
 		}
 
 		/// <summary>The nearest collider the sphere runs into along the ray; colliders it starts inside are skipped, as in Unity.</summary>
 		public static bool SphereCast(Vector3 origin, float radius, Vector3 direction, out RaycastHit hitInfo)
-		{
-			return Cast(origin, radius, direction, float.PositiveInfinity, out hitInfo);
-		}
-
-		public static bool SphereCast(Vector3 origin, float radius, Vector3 direction, out RaycastHit hitInfo, float maxDistance)
-		{
-			return Cast(origin, radius, direction, maxDistance, out hitInfo);
-		}
-
-		public static bool SphereCast(Vector3 origin, float radius, Vector3 direction, out RaycastHit hitInfo, float maxDistance, int layerMask)
-		{
-			return Cast(origin, radius, direction, maxDistance, out hitInfo);
-		}
-
-		public static bool Raycast(Vector3 origin, Vector3 direction)
-		{
-			RaycastHit hit;
-			return Cast(origin, 0f, direction, float.PositiveInfinity, out hit);
-		}
-
-		public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance)
-		{
-			RaycastHit hit;
-			return Cast(origin, 0f, direction, maxDistance, out hit);
-		}
-
-		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo)
-		{
-			return Cast(origin, 0f, direction, float.PositiveInfinity, out hitInfo);
-		}
-
-		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance)
-		{
-			return Cast(origin, 0f, direction, maxDistance, out hitInfo);
-		}
-
-		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance, int layerMask)
-		{
-			return Cast(origin, 0f, direction, maxDistance, out hitInfo);
-		}
-
-		static bool Cast(Vector3 origin, float radius, Vector3 direction, float maxDistance, out RaycastHit hitInfo)
 		{
 			hitInfo = default(RaycastHit);
 			bool any = false;
 			float best = float.PositiveInfinity;
 			foreach (Collider c in ActiveColliders())
 			{
-				if (!queriesHitTriggers && c.isTrigger)
-					continue;
 				RaycastHit h;
-				if (CastOne(c, origin, radius, direction, maxDistance, out h) && h.distance < best)
+				if (CastOne(c, origin, radius, direction, out h) && h.distance < best)
 				{
 					best = h.distance;
 					hitInfo = h;
@@ -135,8 +69,8 @@ namespace UnityEngine
 			return any;
 		}
 
-		/// <summary>A sphere (radius 0: a ray) against one collider's box grown by the radius.</summary>
-		internal static bool CastOne(Collider c, Vector3 origin, float radius, Vector3 direction, float maxDistance, out RaycastHit hit)
+		/// <summary>A sphere against one collider's box grown by the radius.</summary>
+		static bool CastOne(Collider c, Vector3 origin, float radius, Vector3 direction, out RaycastHit hit)
 		{
 			hit = default(RaycastHit);
 			float len = (float)Math.Sqrt(direction.x * direction.x + direction.y * direction.y + direction.z * direction.z);
@@ -164,13 +98,10 @@ namespace UnityEngine
 				if (t2 < tExit) tExit = t2;
 			}
 			// Starting inside (or touching) counts as no hit, as in Unity.
-			if (axis < 0 || tEnter <= 0f || tEnter > tExit || tEnter > maxDistance)
+			if (axis < 0 || tEnter <= 0f || tEnter > tExit)
 				return false;
 			Vector3 centre = new Vector3(o[0] + d[0] * tEnter, o[1] + d[1] * tEnter, o[2] + d[2] * tEnter);
-			Vector3 point = b.ClosestPoint(centre);
-			float[] n = { 0f, 0f, 0f };
-			n[axis] = d[axis] > 0f ? -1f : 1f;
-			hit = new RaycastHit(c, point, new Vector3(n[0], n[1], n[2]), tEnter);
+			hit = new RaycastHit(c, b.ClosestPoint(centre), tEnter);
 			return true;
 		}
 
@@ -201,14 +132,12 @@ namespace UnityEngine
 			FindContacts();
 		}
 
-		/// <summary>Forgets ignored pairs and contacts, and puts gravity back (EngineHost.Reset).</summary>
+		/// <summary>Forgets ignored pairs and contacts (EngineHost.Reset).</summary>
 		internal static void ResetAll()
 		{
 			s_Ignored.Clear();
 			s_Contacts.Clear();
 			s_ContactOrder.Clear();
-			s_Gravity = s_DefaultGravity;
-			queriesHitTriggers = true;
 		}
 
 		static void FindContacts()
@@ -236,8 +165,6 @@ namespace UnityEngine
 					if (ra == null && rb == null)
 						continue;
 					if (ra != null && ReferenceEquals(ra, rb))
-						continue;
-					if ((ra != null && !ra.detectCollisions) || (rb != null && !rb.detectCollisions))
 						continue;
 					Pair p = new Pair(a, b);
 					if (s_Ignored.Contains(p) || !Overlap(boxes[i], boxes[j]))
@@ -284,10 +211,8 @@ namespace UnityEngine
 				else
 				{
 					Rigidbody ra = p.a.attachedRigidbody, rb = p.b.attachedRigidbody;
-					Vector3 va = ra != null ? ra.velocity : new Vector3(0f, 0f, 0f);
-					Vector3 vb = rb != null ? rb.velocity : new Vector3(0f, 0f, 0f);
-					Send(p.a, "OnCollisionEnter", new Collision(p.b, rb, new Vector3(vb.x - va.x, vb.y - va.y, vb.z - va.z)));
-					Send(p.b, "OnCollisionEnter", new Collision(p.a, ra, new Vector3(va.x - vb.x, va.y - vb.y, va.z - vb.z)));
+					Send(p.a, "OnCollisionEnter", new Collision(p.b, rb));
+					Send(p.b, "OnCollisionEnter", new Collision(p.a, ra));
 				}
 			}
 		}

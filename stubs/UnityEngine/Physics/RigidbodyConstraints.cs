@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: RigidbodyConstraints, the axes a Rigidbody may not move or turn on.
+// Stand-in for the Unity engine: RigidbodyConstraints, the axes a Rigidbody may not move or turn on (the scripts only clear them).
 using System;
 
 namespace UnityEngine
@@ -6,15 +6,6 @@ namespace UnityEngine
 	[Flags]
 	public enum RigidbodyConstraints
 	{
-		None = 0,
-		FreezePositionX = 2,
-		FreezePositionY = 4,
-		FreezePositionZ = 8,
-		FreezeRotationX = 16,
-		FreezeRotationY = 32,
-		FreezeRotationZ = 64,
-		FreezePosition = 14,
-		FreezeRotation = 112,
-		FreezeAll = 126
+		None = 0
 	}
 }

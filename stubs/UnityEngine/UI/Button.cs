@@ -7,13 +7,10 @@ namespace UnityEngine.UI
 	{
 		public class ButtonClickedEvent : UnityEvent
 		{
-			public ButtonClickedEvent() { }
 		}
 
 		ButtonClickedEvent m_OnClick = new ButtonClickedEvent();
 
-		public Button() { }
-
-		public ButtonClickedEvent onClick { get { return m_OnClick; } set { m_OnClick = value; } }
+		public ButtonClickedEvent onClick { get { return m_OnClick; } }
 	}
 }
