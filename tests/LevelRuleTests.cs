@@ -253,4 +253,24 @@ public class LevelRuleTests : GameTest
 		Assert.Contains("special 0.99 off", Run("wait 2.4"));
 		Assert.Contains("special 1.00 on", Run("wait 0.2"));
 	}
+
+	// The mission text names the level's own task: level 30 clears the area, level 31 saves humans.
+	[Theory]
+	[InlineData(30, "ALIEN_KILLING", "Clear the area by killing    19 Aliens.")]
+	[InlineData(31, "HUMAN_DEFENDING", "Save humans by killing    12 Aliens.")]
+	public void MissionText_FitsTheLevelType(int level, string type, string text)
+	{
+		Enter(level);
+		string s = Run("wait 2.6");
+		Assert.Contains("level " + level + " " + type, s);
+		Assert.Contains("mission \" " + text + "\"", s);
+	}
+
+	[Fact]
+	public void EnemyHealthBar_ShowsOnABossLevelUntilHidden()
+	{
+		Enter(5);
+		Assert.Contains("boss bar 1.00", Run("wait 1.1"));
+		Assert.DoesNotContain("boss bar", GameHost.Execute("event Hud hideEnemyHealthBar"));
+	}
 }
