@@ -210,9 +210,9 @@ public static partial class GameHost
 			Add<Toggle>(Obj("Image" + i, stars)).isOn = false;
 		foreach (string name in new[] { "btn_Never", "btn_Later", "btn_Cancel", "btn_Review", "btn_Star1", "btn_Star2", "btn_Star3", "btn_Star4", "btn_Star5" })
 		{
+			// Instantiate points the listener at the clone's own script, as Unity's onClick does.
 			GameObject button = Btn(name, prompt);
-			Add<LevelRateUsListener>(button);
-			Add<ClickRelay>(button);
+			button.GetComponent<Button>().onClick.AddListener(Add<LevelRateUsListener>(button).BtnOnClick);
 		}
 		return prompt;
 	}
