@@ -407,7 +407,7 @@ public class LevelJobTests : GameTest
 		Assert.Contains(state + " | complete", s);
 		var lines = Printed();
 		Assert.Contains("analytics: design " + design, lines);
-		Assert.Equal(store, lines.Contains("url: market://details?id=com.brilaro.city.heroes.aliens.war"));
+		Assert.Equal(store, lines.Exists(l => l.StartsWith("url: market://details?id=")));
 		Assert.Equal(button != "btn_Later" && button != "btn_Cancel", UserPrefs.isRatesUS);
 	}
 

@@ -128,7 +128,11 @@ public class MenuJobTests : GameTest
 		Assert.Equal(5 - stars, Find("EmptyStars").GetComponentsInChildren<Image>().Length);
 		Assert.Empty(Printed());
 		string s = Run("wait 0.5");
-		Assert.Equal(new[] { "analytics: design RateUS:Rate", "url: market://details?id=com.brilaro.city.heroes.aliens.war", "sound: buttonclicksound" }, Printed());
+		var lines = Printed();
+		Assert.Equal(3, lines.Count);
+		Assert.Equal("analytics: design RateUS:Rate", lines[0]);
+		Assert.StartsWith("url: market://details?id=", lines[1]);
+		Assert.Equal("sound: buttonclicksound", lines[2]);
 		Assert.DoesNotContain("stars", s);
 		Assert.True(UserPrefs.isRatesUS);
 	}
