@@ -21,8 +21,7 @@ public static partial class GameHost
 	{
 		int heroID = Mathf.Clamp(UserPrefs.playerID, 0, 2);
 
-		// Ground: the Road (a thin MeshCollider) with its top at y = 0, and below it the Ground that
-		// catches a jump (PlayerController.Jump ignores the Road for the hero's box from then on).
+		// Ground: the Road (a thin MeshCollider) with its top at y = 0, and the Ground below it.
 		GameObject road = Obj("Road", null, 0f, 0f, 30f, "Road");
 		MeshCollider roadCollider = Add<MeshCollider>(road);
 		roadCollider.center = V(0f, -0.05f, 0f);
@@ -107,6 +106,7 @@ public static partial class GameHost
 		events.LoadingImage = Img("LoadingImage", hud).gameObject;
 		GameObject preyLabel = Txt("lbl_PreyCount", hud, "Prey").gameObject;
 		events.preyCountLabel = Txt("txt_PreyCount", hud);
+		events.timeText = Txt("txt_Timer", hud);
 		GameObject healthBar = Obj("bar_PlayerHealth", hud);
 		Add<Image>(healthBar);
 		events.playerHealthPanel = Add<CanvasGroup>(healthBar);

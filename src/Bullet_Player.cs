@@ -30,8 +30,6 @@ public class Bullet_Player : MonoBehaviour {
 		manager = GameObject.FindWithTag ("Manager");
 		pointsManager = manager.GetComponent<PointsManager> ();
 		this.setAngle (transform.forward);
-		// Resetting this here overrides any inspector value, so the lifetime is always 5 seconds.
-		selfDestructTime = 5f;
 		Invoke ("SelfDestruct", selfDestructTime);
 
 	}
@@ -93,7 +91,7 @@ public class Bullet_Player : MonoBehaviour {
                 {
                     // The body must be non-kinematic for the knockback impulse to move it.
                     collision.gameObject.GetComponent<Rigidbody>().isKinematic = false;
-                    collision.gameObject.GetComponent<Rigidbody>().AddForce(-transform.forward * 30, ForceMode.Impulse);
+                    collision.gameObject.GetComponent<Rigidbody>().AddForce(transform.forward * 30, ForceMode.Impulse);
                 }
 
                 if (collision.transform.Find("Floating_Alien_Effect"))

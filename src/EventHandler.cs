@@ -33,7 +33,7 @@ public class EventHandler : MonoBehaviour {
 	float healthBarIncreaseFactor;
 	
 	public Image bloodyScreen;
-	Text timeText;
+	public Text timeText;
 	
 	public GameObject LoadingImage;
 	public Sprite LevelTypeHuman;
@@ -114,12 +114,11 @@ public class EventHandler : MonoBehaviour {
 		healthBarDecreaseFactor = 0.01f;
 		healthBarIncreaseFactor = 0.3f;
 		
+		playerAnimator = player.GetComponent<Animator>();
 		setPreyCount();
 		// The loading image stays up for two seconds after Start, then is hidden and the radar
 		// switched on.
 		Invoke("DisbaleAfter2Sec",2);
-		
-		playerAnimator = player.GetComponent<Animator>();
 		
 		// Delayed one second so Constants.currentLevelType has been set before the panels are
 		// shown or hidden.
@@ -156,6 +155,7 @@ public class EventHandler : MonoBehaviour {
 		}
 		if(Variables.isPlayerHealthBarShowing && Time.time > playerHealthDisplayDuration+playerHitTimeStamp){
 			playerHitTimeStamp = Time.time;
+			hidePlayerHealthBar();
 		}
 		
 		
@@ -503,6 +503,7 @@ public class EventHandler : MonoBehaviour {
 			secStr = "0"+secs.ToString();
 		}
 		string timerString = minsStr+":"+secStr;
+		timeText.text = timerString;
 	}
 	
 	private void SetBtnImage() {

@@ -30,6 +30,8 @@ public class LevelRateUsListener : MonoBehaviour {
 			Destroy (GameObject.FindWithTag ("RateUs"));
 						Variables.neverRateUs = true;
 						UserPrefs.isRatesUS = true;
+						UserPrefs.Save();
+						SingeltonBase<GameManager>.Instance.ChangeState (GameManager.SoundState.LEVELCOMPLETIONSOUND, GameManager.GameState.LEVELCOMPLETE);
 				} else if (name.Equals ("btn_Later")) {
 						SingeltonBase<GAManager>.Instance.LogDesignEvent ("RateUS:Later");
 						
@@ -42,7 +44,7 @@ public class LevelRateUsListener : MonoBehaviour {
 			{
 				SingeltonBase<SoundManager>.Instance.UnMuteMusic();
 			}
-			// Later and Cancel end the level without opening the store. Only Later restores sound
+			// Never, Later and Cancel end the level without opening the store. Only Later restores sound
 			// and music from the preferences.
 			SingeltonBase<GameManager>.Instance.ChangeState (GameManager.SoundState.LEVELCOMPLETIONSOUND, GameManager.GameState.LEVELCOMPLETE);
 			

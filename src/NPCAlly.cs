@@ -34,7 +34,7 @@ public class NPCAlly : NPC{
 	}
 	
 	public void goAway(){
-		if(!NPCAnim.currentAnimationEquals("IsLocomotion")){
+		if(isAnimatorPresent && !NPCAnim.currentAnimationEquals("IsLocomotion")){
 			NPCAnim.locomotionAnimation();
 		}
 		NPCRigidbody.MovePosition(NPCTransform.position + NPCTransform.forward * Time.deltaTime * escapeMoveSpeed);
@@ -42,7 +42,7 @@ public class NPCAlly : NPC{
 	
 	public void followPlayer()
 	{
-		if(!NPCAnim.currentAnimationEquals("IsLocomotion")){
+		if(isAnimatorPresent && !NPCAnim.currentAnimationEquals("IsLocomotion")){
 			NPCAnim.locomotionAnimation();
 		}
 		UtilityFunctions.lookAtTarget(NPCTransform,playerTransform,turnSpeed);

@@ -314,10 +314,8 @@ public class NPCDetectorCougarEdition : MonoBehaviour
                 RaycastHit raycastHit;
                 if (cols[i].CompareTag("Obstacle") && attackType.Equals(Constants.AttackType.STOMP))
                 {
-                    // The sphere cast starts from the local position and goes along world back, so
-                    // it only lines up with the intended spot while the parent sits at the world
-                    // origin facing forward.
-                    if (Physics.SphereCast(transform.localPosition, 1.0f, -(Vector3.forward), out raycastHit))
+                    // The sphere cast starts from this transform and goes backwards from its facing.
+                    if (Physics.SphereCast(transform.position, 1.0f, -(transform.forward), out raycastHit))
                     {
                         SingeltonBase<SoundManager>.Instance.playOtherSound(10);
                         if (raycastHit.collider.CompareTag("Obstacle"))
@@ -483,8 +481,8 @@ public class NPCDetectorCougarEdition : MonoBehaviour
             }
 
             bloodEffectObject = Instantiate(bloodEffect);
-            bloodEffectObject.transform.position = col.gameObject.transform.position;
-            bloodEffectObject.transform.parent = col.gameObject.transform;
+            bloodEffectObject.transform.position = collide.gameObject.transform.position;
+            bloodEffectObject.transform.parent = collide.gameObject.transform;
 
             // Each player model holds prey at its own hand-tuned local offset; a playerID outside
             // 0 to 2 leaves the prey at the jaw origin.
@@ -510,8 +508,8 @@ public class NPCDetectorCougarEdition : MonoBehaviour
             collide.gameObject.GetComponent<RagdollSetter>().Kill();
             transform.parent.GetComponent<PlayerController>().regenerateHealth(0.15f);
             bloodEffectObject = Instantiate(bloodEffect);
-            bloodEffectObject.transform.position = col.gameObject.transform.position;
-            bloodEffectObject.transform.parent = col.gameObject.transform;
+            bloodEffectObject.transform.position = collide.gameObject.transform.position;
+            bloodEffectObject.transform.parent = collide.gameObject.transform;
             if (UserPrefs.isSound)
             {
                 SingeltonBase<SoundManager>.Instance.playNPCSound(0);
@@ -524,8 +522,8 @@ public class NPCDetectorCougarEdition : MonoBehaviour
             collide.gameObject.GetComponent<Rigidbody>().isKinematic = true;
             transform.parent.GetComponent<PlayerController>().regenerateHealth(0.15f);
             bloodEffectObject = Instantiate(bloodEffect);
-            bloodEffectObject.transform.position = col.gameObject.transform.position;
-            bloodEffectObject.transform.parent = col.gameObject.transform;
+            bloodEffectObject.transform.position = collide.gameObject.transform.position;
+            bloodEffectObject.transform.parent = collide.gameObject.transform;
 
             if (UserPrefs.playerID.Equals(0))
             {
@@ -549,8 +547,8 @@ public class NPCDetectorCougarEdition : MonoBehaviour
             collide.gameObject.GetComponent<RagdollSetter>().Kill();
             transform.parent.GetComponent<PlayerController>().regenerateHealth(0.2f);
             bloodEffectObject = Instantiate(bloodEffect);
-            bloodEffectObject.transform.position = col.gameObject.transform.position;
-            bloodEffectObject.transform.parent = col.gameObject.transform;
+            bloodEffectObject.transform.position = collide.gameObject.transform.position;
+            bloodEffectObject.transform.parent = collide.gameObject.transform;
         }
     }
 

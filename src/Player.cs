@@ -149,9 +149,6 @@ public class Player : MonoBehaviour
         moveDirection.y -= Gravity * Time.deltaTime;
   
 
-        if (controller.enabled)
-            controller.Move(moveDirection * Time.deltaTime);
-
         // Moving forward eases the camera back and cancels a pending idle rotation.
         if (y > 0)
         {
@@ -168,7 +165,7 @@ public class Player : MonoBehaviour
                 controller.enabled = true;
             }
 
-            if (y > 0.01f && y < 0.4f)
+            if (y > 0f && y < 0.4f)
             {
                 runningEffectController.stopRunEffect();
                 SingeltonBase<SoundManager>.Instance.stopRunSound();
@@ -243,8 +240,8 @@ public class Player : MonoBehaviour
         
 		 
 
-        // The move is recomputed with the moveSpeed set by this frame's band; the first Move above
-        // used the previous frame's speed.
+        // The move is recomputed with the moveSpeed set by this frame's band, and the controller
+        // moves once a frame.
         moveDirection = new Vector3(0, 0, y);
 		moveDirection = transform.TransformDirection(moveDirection);
 		moveDirection *= moveSpeed;
@@ -256,13 +253,10 @@ public class Player : MonoBehaviour
 
         if (!anim.GetBool("isAttack"))
         {
-            runningEffectController.playRunEffect();
-            // With input beyond the dead zone the controller moves a second time this frame, then
-            // turns and keeps y within 0 to 1.4.
+            // With input beyond the dead zone the player turns and y is kept within 0 to 1.4.
             if (y > 0.01f || y < -0.01f)
             {
 
-                controller.Move(moveDirection * Time.deltaTime);
                 transform.Rotate(0, x * turnSpeed * Time.deltaTime, 0);
                 transform.position = new Vector3(transform.position.x, Mathf.Clamp(transform.position.y, 0, 1.4f), transform.position.z);
 

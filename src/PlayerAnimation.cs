@@ -39,8 +39,7 @@ public class PlayerAnimation
         playerAnim.SetBool("isRun", true);
         playerAnim.SetBool("getHit", false);
         playerAnim.SetBool("isDie", false);
-        // isIdle stays true while running, unlike the other helpers, which clear it.
-        playerAnim.SetBool("isIdle", true);
+        playerAnim.SetBool("isIdle", false);
         playerAnim.SetBool("isAttack", false);
     }
 	public void WalkAnimation()

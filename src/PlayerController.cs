@@ -183,8 +183,8 @@ public class PlayerController : Player
             controller.enabled = false;
             isJump = true;
             playerRigidbody.isKinematic = false;
-            // Stops the player's box from colliding with the tagged road's mesh collider.
-            // Physics.IgnoreCollision keeps the pair ignored after this call.
+            // Stops the player's box from colliding with the tagged road's mesh collider for the
+            // take-off; Update lets the pair collide again once the player falls.
             Physics.IgnoreCollision(gameObject.GetComponent<BoxCollider>(), GameObject.FindWithTag("Road").GetComponent<MeshCollider>());
             // Two impulses of 10 push the player up and forward at once.
             playerRigidbody.AddForce(transform.up * 10, ForceMode.Impulse);
@@ -258,7 +258,8 @@ public class PlayerController : Player
     void Update()
     {
 
-
+        if (isJump && playerRigidbody.velocity.y < 0)
+            Physics.IgnoreCollision(gameObject.GetComponent<BoxCollider>(), GameObject.FindWithTag("Road").GetComponent<MeshCollider>(), false);
 
         // No movement happens until the first landing clears tempUpdate.
         if (tempUpdate)

@@ -51,7 +51,8 @@ public class RagdollSetter : MonoBehaviour {
             Destroy(GetComponent<PerformanceOptimization>());
 
         anim.enabled = false;
-        GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
+        if (GetComponent<Rigidbody>())
+            GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
         ragdollObject.SetActive(true);
 
 

@@ -84,13 +84,13 @@ public class LevelJobTests : GameTest
 	{
 		Assert.Contains("hints joystick,grab", StartLevel(0));
 		string s = Run("touch 400 300", "drag 400 400", "wait 1");
-		Assert.InRange(Hero.position.z, 13f, 16f);
+		Assert.InRange(Hero.position.z, 4.5f, 5.5f);
 		Assert.DoesNotContain("hints joystick", s);
 		Run("drag 470 400", "wait 1");
 		Assert.InRange(Hero.eulerAngles.y, 20f, 90f);
 		float z = Hero.position.z;
 		Run("drag 400 200", "wait 1");
-		Assert.True(Hero.position.z < z - 3f);
+		Assert.InRange(Hero.position.z, z - 2.2f, z - 1.5f);
 		Assert.Contains("rot 0.0", Run("release", "wait 9.9"));
 		Assert.DoesNotContain("rot 0.0", Run("wait 0.6"));
 	}
@@ -99,7 +99,7 @@ public class LevelJobTests : GameTest
 	public void Job04_Attack_KillsTheAlienInReachAndStunsWithAHit()
 	{
 		StartLevel(1);
-		Run("touch 400 300", "drag 400 400", "wait 2.6", "release");
+		Run("touch 400 300", "drag 400 400", "wait 7.8", "release");
 		GameObject alien = Nearest("Enemy");
 		var ai = alien.GetComponent<BehaviorDesigner.Runtime.BehaviorTree>();
 		Assert.True(ai.enabled);
@@ -204,6 +204,8 @@ public class LevelJobTests : GameTest
 	public void Job08_Jump_LeapsUpAndForwardOnceAndLands()
 	{
 		StartLevel(0);
+		// Only the Road is left to land on.
+		Object.Destroy(Find("Ground"));
 		Printed();
 		Run("click btn_Jump", "wait 0.5");
 		Assert.Contains("sound: footstep", Printed());
@@ -224,7 +226,7 @@ public class LevelJobTests : GameTest
 	{
 		UserPrefs.isRatesUS = rated;
 		StartLevel(0);
-		Run("touch 400 300", "drag 400 400", "wait 3.45");
+		Run("touch 400 300", "drag 400 400", "wait 10.35");
 		Printed();
 		string s = Run("event ThunderMan KillEnemy");
 		Assert.Contains("prey 0", s);
@@ -279,7 +281,7 @@ public class LevelJobTests : GameTest
 	public void Job11_Bosses_HitsLowerTheBarAndTheDeadBossCountsAsPrey()
 	{
 		StartLevel(5);
-		Run("touch 400 300", "drag 400 400", "wait 2.2", "release");
+		Run("touch 400 300", "drag 400 400", "wait 6.6", "release");
 		GameObject boss = GameObject.FindWithTag("Boss");
 		for (int hit = 1; hit <= 10; hit++)
 		{
@@ -347,7 +349,7 @@ public class LevelJobTests : GameTest
 	public void Job15_Restart_StartsTheLevelAgain()
 	{
 		StartLevel(1);
-		Run("touch 400 300", "drag 400 400", "wait 2.6", "release");
+		Run("touch 400 300", "drag 400 400", "wait 7.8", "release");
 		Assert.Contains("prey 1 | aliens 3", Run("event ThunderMan KillEnemy"));
 		Printed();
 		string s = Run("click btn_restart");
@@ -370,7 +372,8 @@ public class LevelJobTests : GameTest
 		Assert.Equal(1, PlayerPrefs.GetInt("totalGems"));
 		Assert.DoesNotContain("quest pick panel", Run("wait 70"));
 		Run("event Hud setChallengeTimer");
-		Assert.DoesNotContain("quest pick panel", Run("wait 119.5"));
+		Assert.Contains("timer 1:58 |", Run("wait 1"));
+		Assert.DoesNotContain("quest pick panel", Run("wait 118.5"));
 		Assert.Contains("quest pick panel", Run("wait 1"));
 		Assert.Equal(new[] { "analytics: design GamePlay:LevelFailed0" }, Printed());
 	}
@@ -379,14 +382,14 @@ public class LevelJobTests : GameTest
 	public void Job17_Level0Hints_AttackThenStompThenRadar()
 	{
 		Assert.Contains("hints joystick,grab", StartLevel(0));
-		Assert.Contains("hints attack,grab", Run("touch 400 300", "drag 400 400", "wait 1", "release"));
+		Assert.Contains("hints attack,grab", Run("touch 400 300", "drag 400 400", "wait 3", "release"));
 		Assert.Contains("hints stomp,grab", Run("wait 1.5"));
 		Assert.Contains("hints radar,grab", Run("wait 1.5"));
 		Assert.Contains("hints grab |", Run("wait 2.1"));
 	}
 
 	[Theory]
-	[InlineData("btn_Never", "GAMEPLAY", 0, "RateUS:Never", false)]
+	[InlineData("btn_Never", "LEVELCOMPLETE", 0, "RateUS:Never", false)]
 	[InlineData("btn_Later", "LEVELCOMPLETE", 0, "RateUS:Later", false)]
 	[InlineData("btn_Cancel", "LEVELCOMPLETE", 0, "RateUS:Cancel", false)]
 	[InlineData("btn_Review", "LEVELCOMPLETE", 0, "RateUS:Rate", true)]
@@ -394,7 +397,7 @@ public class LevelJobTests : GameTest
 	public void Job18_RateUs_EachButtonClosesCompletesOrOpensTheStore(string button, string state, int stars, string design, bool store)
 	{
 		StartLevel(0);
-		Run("touch 400 300", "drag 400 400", "wait 3.45", "release");
+		Run("touch 400 300", "drag 400 400", "wait 10.35", "release");
 		string s = Run("event ThunderMan KillEnemy");
 		Assert.Contains("buttons hidden | joystick hidden", s);
 		Assert.Contains("rate-us open, stars 0", s);
@@ -409,6 +412,7 @@ public class LevelJobTests : GameTest
 		Assert.Contains("analytics: design " + design, lines);
 		Assert.Equal(store, lines.Exists(l => l.StartsWith("url: market://details?id=")));
 		Assert.Equal(button != "btn_Later" && button != "btn_Cancel", UserPrefs.isRatesUS);
+		Assert.Equal(UserPrefs.isRatesUS ? 1 : 0, PlayerPrefs.GetInt("isRatesUS"));
 	}
 
 	[Fact]
@@ -420,13 +424,14 @@ public class LevelJobTests : GameTest
 		GameObject alien = GameObject.FindWithTag("Enemy");
 		Assert.True(alien.GetComponent<BehaviorDesigner.Runtime.BehaviorTree>().enabled);
 		Printed();
-		Run("touch 400 300", "drag 400 400", "wait 0.8", "release");
+		Run("touch 400 300", "drag 400 400", "wait 2.4", "release");
 		Assert.Single(Printed(), "sound: watersplashsound");
 		Assert.True(Find("WaterEffect").activeSelf);
 		Assert.NotNull(Find("Sparks(Clone)"));
 		Assert.InRange(Find("LeavesEffect(Clone)").transform.position.z, 4f, 8f);
-		Run("wait 3");
+		Run("wait 0.5");
 		Assert.True(floating.position.y > y + 1f);
+		Run("wait 2.5");
 		Assert.Null(Find("WaterEffect"));
 		Assert.Null(Find("Sparks(Clone)"));
 		alien.transform.position = new Vector3(0f, 0f, 100f);
@@ -442,10 +447,10 @@ public class LevelJobTests : GameTest
 		Random.InitState(5);
 		StartLevel(0);
 		var animal = Find("Animal").GetComponent<IdleToRunAnimal>();
-		Run("touch 400 300", "drag 400 400", "wait 4.2");
+		Run("touch 400 300", "drag 400 400", "wait 12.6");
 		Assert.InRange(Hero.position.z, 62f, 66f);
 		Assert.True(animal.DontRunChildTrigger);
-		Run("wait 0.45", "release", "wait 0.5");
+		Run("wait 1.35", "release", "wait 0.5");
 		Assert.False(animal.DontRunChildTrigger);
 		GameObject rider = GameObject.Find("JetSkiRider");
 		Assert.Null(rider.transform.parent);

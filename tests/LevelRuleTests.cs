@@ -237,8 +237,8 @@ public class LevelRuleTests : GameTest
 			Run("drag 400 " + (300 + push[0]), "wait 0.1");
 			float z = Hero.transform.position.z;
 			Run("wait 1");
-			// Three moves a frame at the band's speed times the push.
-			Assert.InRange((Hero.transform.position.z - z) / (3f * push[0] / 100f), push[1] - 0.1f, push[1] + 0.1f);
+			// One move a frame at the band's speed times the push.
+			Assert.InRange((Hero.transform.position.z - z) / (push[0] / 100f), push[1] - 0.1f, push[1] + 0.1f);
 		}
 	}
 

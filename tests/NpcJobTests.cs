@@ -31,15 +31,17 @@ public class NpcJobTests : GameTest
 		}
 	}
 
-	// A friend's script: it follows the hero.
+	// A friend's script: it follows the hero, with or without an Animator.
 	class Follower : NPCAlly
 	{
+		public bool animated = true;
+
 		void Start()
 		{
 			initializeComponents();
 			getPlayer();
 			setParameters(1f, 4f, 6f, 2f);
-			useAnimator(true);
+			useAnimator(animated);
 		}
 
 		void Update() { followPlayer(); }
@@ -73,7 +75,7 @@ public class NpcJobTests : GameTest
 		StartLevel(1);
 		GameObject hero = Find("ThunderMan");
 		Animator heroAnim = hero.GetComponent<Animator>();
-		Run("touch 0 0", "drag 0 100", "wait 0.2");
+		Run("touch 0 0", "drag 0 100", "wait 0.6");
 		Assert.True(heroAnim.GetBool("isRun"));
 		new Hit().OnStateEnter(heroAnim, heroAnim.GetCurrentAnimatorStateInfo(0), 0);
 		Assert.False(heroAnim.GetBool("isRun"));
@@ -103,6 +105,13 @@ public class NpcJobTests : GameTest
 		Assert.True(pelvis.position.y > 3f && pelvis.position.z > at.z + 10f);
 		Run("wait 0.5");
 		Assert.Equal(at, alien.transform.position);
+
+		// A victim whose root has no Rigidbody falls as a ragdoll too.
+		GameObject human = Spawn("Female", 5f, 5f);
+		Object.Destroy(human.GetComponent<Rigidbody>());
+		Run("wait 0.1");
+		human.GetComponent<RagdollSetter>().Kill();
+		Assert.True(human.transform.Find("Ragdoll").gameObject.activeSelf);
 	}
 
 	// A friend follows the hero; a quest giver walks, stands, and turns round as it walks on; a hit
@@ -114,6 +123,11 @@ public class NpcJobTests : GameTest
 		GameObject hero = Find("ThunderMan");
 		GameObject friend = Spawn("Male", 10f, 0f);
 		friend.AddComponent<Follower>();
+		GameObject dog = new GameObject("Dog");
+		dog.transform.position = new Vector3(-10f, 0f, 0f);
+		dog.AddComponent<Rigidbody>().isKinematic = true;
+		Follower dogFollower = dog.AddComponent<Follower>();
+		dogFollower.animated = false;
 		GameObject walker = Spawn("Female", -10f, -10f);
 		walker.AddComponent<Walker>();
 		Run("wait 0.5");
@@ -123,6 +137,8 @@ public class NpcJobTests : GameTest
 		Assert.InRange(walker.transform.position.z, -7f, -6.8f);
 		Assert.True(walker.GetComponent<Animator>().GetBool("IsIdle"));
 		Assert.InRange(Distance(friend, hero), 4.5f, 6f);
+		Assert.InRange(Distance(dog, hero), 4.5f, 6f);
+		dogFollower.goAway();
 		Run("wait 1.75");
 		Assert.Equal(180f, walker.transform.eulerAngles.y, 1);
 
