@@ -428,10 +428,7 @@ public class NPCDetectorCougarEdition : MonoBehaviour
     /// </summary>
     void GrabObject(Collider collide)
     {
-        if (!isStealthActive)
-        {
-        }
-        else if (isStealthActive)
+        if (isStealthActive)
         {
             UserPrefs.totalCoins += 20;
             UserPrefs.Save();
@@ -472,11 +469,11 @@ public class NPCDetectorCougarEdition : MonoBehaviour
             {
                 if (collide.name.Contains("Male"))
                 {
-                    SingeltonBase<SoundManager>.Instance.playNPCSound(0);
+                    SingeltonBase<SoundManager>.Instance.playNPCSound(Male);
                 }
                 else if (collide.name.Contains("Female"))
                 {
-                    SingeltonBase<SoundManager>.Instance.playNPCSound(1);
+                    SingeltonBase<SoundManager>.Instance.playNPCSound(Female);
                 }
             }
 
@@ -512,7 +509,7 @@ public class NPCDetectorCougarEdition : MonoBehaviour
             bloodEffectObject.transform.parent = collide.gameObject.transform;
             if (UserPrefs.isSound)
             {
-                SingeltonBase<SoundManager>.Instance.playNPCSound(0);
+                SingeltonBase<SoundManager>.Instance.playNPCSound(Male);
             }
         }
         else if (collide.name.Contains("ArmyMan"))
@@ -638,7 +635,7 @@ public class NPCDetectorCougarEdition : MonoBehaviour
     void sharedCodewithoutMissionCount(Collider collide)
     {
         Vector3 pos = new Vector3(collide.transform.position.x, collide.transform.position.y + 0.5f, collide.transform.position.z);
-        GameObject obj2 = (GameObject)Instantiate(Resources.Load("Effects/AttackEffect"), pos, Quaternion.identity);
+        Instantiate(Resources.Load("Effects/AttackEffect"), pos, Quaternion.identity);
 
         // The body is moved to the dying spot on X and Z but keeps its own height so it does not
         // sink or float.
@@ -688,7 +685,7 @@ public class NPCDetectorCougarEdition : MonoBehaviour
 
 
         Vector3 pos = new Vector3(collide.transform.position.x, collide.transform.position.y + 0.5f, collide.transform.position.z);
-        GameObject obj2 = (GameObject)Instantiate(Resources.Load("Effects/AttackEffect"), pos, Quaternion.identity);
+        Instantiate(Resources.Load("Effects/AttackEffect"), pos, Quaternion.identity);
 
         collide.transform.position = new Vector3(DyingNPCPosition.position.x, collide.transform.position.y, DyingNPCPosition.transform.position.z);
 
