@@ -31,8 +31,8 @@ public class GlassesToggleController : MonoBehaviour {
         // Read before the loop overwrites it, so the old glasses can be hidden.
         preGlasses = UserPrefs.catData[UserPrefs.playerID].currGlasses;
 
-        // Applies to the first three cats, so at least three must exist. The choice is then saved.
-        for (int i = 0;i < 3;i++)
+        // Applies to every cat, and the choice is then saved.
+        for (int i = 0;i < Variables.totalCats;i++)
         {
             UserPrefs.catData[i].currGlasses = currGlasses;
             cats[i].GetComponent<CuteCatOutfitController>().hideGlasses(preGlasses);

@@ -42,9 +42,8 @@ public class HairToggleController : MonoBehaviour
     {
         preHair = UserPrefs.catData[UserPrefs.playerID].currShoes;
 
-        // Sets the same hair on the first three cats and saves it, so the cats array must hold at
-        // least three.
-        for (int i = 0; i < 3; i++)
+        // Sets the same hair on every cat and saves it.
+        for (int i = 0; i < Variables.totalCats; i++)
         {
             UserPrefs.catData[i].currShoes = currHair;
             cats[i].GetComponent<CuteCatOutfitController>().showHair(i);

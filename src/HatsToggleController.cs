@@ -32,7 +32,7 @@ public class HatsToggleController : MonoBehaviour {
 	{
 		// Read before the loop overwrites currHat, so the old hat can still be hidden.
 		preHat = UserPrefs.catData [UserPrefs.playerID].currHat;
-		for (int i=0; i<3; i++) {
+		for (int i=0; i< Variables.totalCats; i++) {
 		
 			UserPrefs.catData [i].currHat = currHat;
 			cats [i].GetComponent<CuteCatOutfitController> ().hideHat (preHat);
