@@ -75,10 +75,6 @@ public class PlayerController : Player
         leftPrintRotationOffset = playerTransform.eulerAngles.y - dinoLeftFootPrint.startRotation*Mathf.Rad2Deg;
         rightPrintRotationOffset = playerTransform.eulerAngles.y - dinoRightFootPrint.startRotation*Mathf.Rad2Deg;
 
-        ParticleSystem cSpawn = concreteSpawnEffect.GetComponent<ParticleSystem>();
-        ParticleSystem gSpawn = groundSpawnEffect.GetComponent<ParticleSystem>();
-        ParticleSystem jLanding = jumpLandingCrack.GetComponent<ParticleSystem>();
-
 
         // The HUD and joystick stay hidden during the entrance. ResetUpdate shows them again on
         // the first landing.
@@ -309,12 +305,12 @@ public class PlayerController : Player
     {
 		// Invoke takes seconds, so the attack lock clears 0.32 s later. Calls before then are
 		// ignored.
-		float tackleHoldFrames = 0.32f;
+		float tackleHoldTime = 0.32f;
         if (!isAttack)
         {
 		    isAttack = true;
             Attack();
-            Invoke("SetFree", tackleHoldFrames);
+            Invoke("SetFree", tackleHoldTime);
         }
     }
 

@@ -45,7 +45,6 @@ public class RagdollSetter : MonoBehaviour {
     void ActivateRagdoll()
     {
         Transform playerTransPos = GameObject.FindWithTag("Player").transform;
-        Rigidbody ragdollRb = pelvisRagdoll.GetComponent<Rigidbody>();
 
         if (GetComponent<PerformanceOptimization>())
             Destroy(GetComponent<PerformanceOptimization>());

@@ -53,7 +53,7 @@ public class RocketController : MonoBehaviour {
         // Only the root player object counts as a hit; other colliders are ignored.
         if(obj.gameObject.Equals(playerObject)) {
             isExploded = true;
-            Instantiate(rocketExplosionEffect, transform.transform.position, Quaternion.identity);
+            Instantiate(rocketExplosionEffect, transform.position, Quaternion.identity);
             // Damage argument differs per character: 0.1, 0.075 or 0.05.
             if(UserPrefs.playerID.Equals(0)) {
                 obj.GetComponent<PlayerController>().setHealth(0.1f);
