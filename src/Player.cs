@@ -240,8 +240,7 @@ public class Player : MonoBehaviour
         
 		 
 
-        // The move is recomputed with the moveSpeed set by this frame's band, and the controller
-        // moves once a frame.
+        // The move is recomputed with the moveSpeed set by this frame's band.
         moveDirection = new Vector3(0, 0, y);
 		moveDirection = transform.TransformDirection(moveDirection);
 		moveDirection *= moveSpeed;
